@@ -1,0 +1,12 @@
+/*
+ * Analytics ways a win happened: regular play, surrender or disconnect.
+ */
+namespace Assets.Scripts.Billiards.App.Analytics.Helper
+{
+    public enum WinTypes
+    {
+        Regular,
+        Surrender,
+        Disconnect
+    }
+}

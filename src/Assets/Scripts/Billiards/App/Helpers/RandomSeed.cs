@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+
+namespace Assets.Scripts.Billiards.App.Helpers
+{
+    public class RandomSeed
+    {
+        public int Seed { get { return _seed; } }
+
+        /**********************************************************
+         * Fields
+         **********************************************************/
+        private const int MBIG = Int32.MaxValue;
+        private const int MSEED = 161803398;
+        private const int MZ = 0;
+        private int _inext;
+        private int _inextp;
+        private int _seed;
+        private List<int> _seedArray;
+
+        /**********************************************************
+        * Ctor
+        **********************************************************/
+        public RandomSeed(int seed)
+        {
+            _seed = seed;
+            _seedArray = new List<int>(new int[56]);
+
+            int num = MSEED - Math.Abs(seed);
+            _seedArray[55] = num;
+
+            int num3 = 1;
+            for (int i = 1; i < 55; i++)
+            {
+                int index = (21 * i) % 55;
+                _seedArray[index] = num3;
+                num3 = num - num3;
+                if (num3 < 0)
+                    num3 += MBIG;
+
+                num = _seedArray[index];
+            }
+
+            for (int j = 1; j < 5; j++)
+            {
+                for (int k = 1; k < 56; k++)
+                {
+                    _seedArray[k] -= _seedArray[1 + ((k + 30) % 55)];
+                    if (_seedArray[k] < 0)
+                        _seedArray[k] += MBIG;
+                }
+            }
+            _inext = 0;
+            _inextp = 21;
+            seed = 1;
+        }
+
+        /**********************************************************
+         * Public Methodes
+         **********************************************************/
+
+        public int nextInt()
+        {
+            return (internalSample());
+        }
+
+        public int nextMax(int maxValue)
+        {
+            if (maxValue < 0)
+                throw new ArgumentException("Argument \"maxValue\" must be positive.");
+
+            return ((int)(sample() * maxValue));
+        }
+
+        public int nextMinMax(int minValue, int maxValue)
+        {
+            if (minValue > maxValue)
+                throw new ArgumentException("Argument \"minValue\" must be less than or equal to \"maxValue\".");
+
+            float range = maxValue - minValue;
+            if (range <= int.MaxValue)
+            {
+                return (((int)(sample() * range)) + minValue);
+            }
+            else
+            {
+                return ((int)(getSampleForLargeRange() * range + minValue));
+            }
+        }
+
+        public float nextNumber()
+        {
+            return (sample());
+        }
+
+        /**********************************************************
+         * Private and Protected Methodes
+         **********************************************************/
+
+        private float getSampleForLargeRange()
+        {
+            int result = internalSample();
+            if (internalSample() % 2 == 0)
+                result = -result;
+
+            float d = result;
+            d += 2147483646f;
+            d /= 4294967293f;
+
+            return (d);
+        }
+
+        private int internalSample()
+        {
+            int num = _inext;
+            int num2 = _inextp;
+
+            if (++num >= 56)
+                num = 1;
+
+            if (++num2 >= 56)
+                num2 = 1;
+
+            int num3 = _seedArray[num] - _seedArray[num2];
+            if (num3 < 0)
+                num3 += MBIG;
+
+            _seedArray[num] = num3;
+            _inext = num;
+            _inextp = num2;
+
+            return (num3);
+        }
+
+        protected float sample()
+        {
+            return ((float)(internalSample() * 4.6566128752457969E-10));
+        }
+    }
+}

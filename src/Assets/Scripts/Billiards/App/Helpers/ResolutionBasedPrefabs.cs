@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Billiards.App.Helpers
+{
+    [System.Serializable]
+    public class ResolutionBasedPrefabs
+    {
+        public GameObject Wide;
+        public GameObject Narrow;
+    }
+}

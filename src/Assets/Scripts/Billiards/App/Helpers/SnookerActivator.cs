@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Billiards.App.Helpers
+{
+    public class SnookerActivator : MonoBehaviour
+    {
+        [SerializeField]
+        bool Active;
+        
+        void Awake()
+        {
+            gameObject.SetActive(Active);
+        }
+    }
+}

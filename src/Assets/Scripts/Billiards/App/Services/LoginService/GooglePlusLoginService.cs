@@ -1,0 +1,114 @@
+using UnityEngine;
+using Soomla;
+using Soomla.Profile;
+using strange.extensions.signal.impl;
+using Assets.Scripts.Billiards.App.Analytics.Helper;
+using strange.extensions.injector.api;
+using Assets.Scripts.Billiards.App.Models;
+using Assets.Scripts.Common.Helpers;
+using Assets.Scripts.Billiards.App.Analytics.Signals;
+using DG.Tweening;
+
+namespace Assets.Scripts.Billiards.App.Services.LoginService
+{
+    public class GooglePlusLoginService : ILoginEventService, ILoginService
+    {
+        [Inject]
+        public GooglePlusLoginSuccededSignal LoginSuccededSignal { get; set; }
+
+        [Inject]
+        public GooglePlusLoginCanceledSignal LoginCanceledSignal { get; set; }
+
+        [Inject]
+        public GooglePlusLoginFailedSignal LoginFailedSignal { get; set; }
+
+        [Inject]
+        public LoginModel LoginModel { get; set; }
+
+        [Inject]
+        public LoginStatusSignal LoginStatusSignal { get; set; }
+
+        [Inject]
+        public StartLogingSignal StartLogingSignal { get; set; }
+
+        private LoginService LoginService;
+
+        private Provider provider = Provider.GOOGLE;
+
+        [PostConstruct]
+        public void Init()
+        {
+            LoginService = new LoginService(provider, this, LoginModel, LoginStatusSignal, StartLogingSignal);        
+        }
+
+        public void Login()
+        {
+            if (SoomlaProfile.IsLoggedIn(provider))
+            {
+                DispatchLoginSucceded();
+            }
+            else
+            {
+                LoginService.AttemptLogin();
+
+                DOVirtual.DelayedCall(5f, () =>
+                    {
+                        LoginModel.IsDurringLogin.Value = false;
+                        LoginModel.IsLoggedIn.Value = false;
+                    }).SetTarget(LoginModel);
+            }
+        }
+
+        private void DispatchLoginSucceded()
+        {
+            DOTween.Kill(LoginModel);
+            LoginModel.LoginType.Value = LoginTypes.GOOGLE;
+            LoginModel.IsDurringLogin.Value = false;
+            LoginModel.IsLoggedIn.Value = true;
+            var dt = CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
+            if (dt != null)
+            {
+                LoginSuccededSignal.Dispatch(dt);
+            }
+            else
+            {
+                LoginFailedSignal.Dispatch();
+            }
+        }
+
+        public LoginProviders LoginProvider
+        {
+            get { return LoginProviders.GOOGLE; }
+        }
+
+        public void Logout()
+        {
+            LoginService.Logout();
+        }
+
+        public void OnLoginFinished(UserProfile userProfileJson, bool autologin, string payload)
+        {
+            LoginService.RemoveDelegateListeners();
+            DispatchLoginSucceded();
+            LoginService.OnLoginFinished();
+        }
+
+        public void OnLoginFailed(Provider provider, string message, bool autoLogin, string payload)
+        {
+            LoginService.OnLoginFailed();
+            LoginService.RemoveDelegateListeners();
+            LoginFailedSignal.Dispatch();
+            LoginModel.IsDurringLogin.Value = false;
+            LoginModel.IsLoggedIn.Value = false;
+        }
+
+        public void OnLoginCanceled(Provider provider, bool autoLogin, string payload)
+        {
+            LoginService.OnLoginCanceled();
+            LoginService.RemoveDelegateListeners();
+            LoginCanceledSignal.Dispatch();
+            LoginModel.IsDurringLogin.Value = false;
+            LoginModel.IsLoggedIn.Value = false;
+        }
+    }
+}

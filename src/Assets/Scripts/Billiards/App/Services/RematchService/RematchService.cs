@@ -1,0 +1,16 @@
+using strange.extensions.injector.api;
+using UnityEngine;
+
+namespace Assets.Scripts.Billiards.App.Services.RematchService
+{
+    public class RematchService : IRematchService
+    {
+        [Inject]
+        public IMessageHandler MessageHandler{ get; set; }
+
+        public void Rematch()
+        {
+            MessageHandler.SendMessage("rematch", new JSONObject().Print(false));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Billiards.App.Signals
+{
+    public class GamechipsBonusClaimedSignal : strange.extensions.signal.impl.Signal
+    {
+        public GamechipsBonusClaimedSignal() : base() { }
+    }
+}

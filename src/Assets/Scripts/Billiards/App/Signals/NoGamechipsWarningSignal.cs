@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Billiards.App.Signals
+{
+    public class NoGamechipsWarningSignal : strange.extensions.signal.impl.Signal
+    {
+        public NoGamechipsWarningSignal() : base() { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Billiards.App.Signals
+{
+    public class NoGoldWarningSignal : strange.extensions.signal.impl.Signal
+    {
+        public NoGoldWarningSignal() : base() { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Billiards.App.Signals
+{
+    public class ShowDailyBonusSuitcaseScreenSignal : strange.extensions.signal.impl.Signal
+    {
+        public ShowDailyBonusSuitcaseScreenSignal() : base() { }
+    }
+}

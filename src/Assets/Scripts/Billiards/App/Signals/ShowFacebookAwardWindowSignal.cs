@@ -1,0 +1,10 @@
+using Assets.Scripts.Billiards.Modules.FBProfile.Models;
+using strange.extensions.signal.impl;
+
+namespace Assets.Scripts.Billiards.App.Signals
+{
+    public class ShowFacebookAwardWindowSignal : Signal
+    {
+        public ShowFacebookAwardWindowSignal() : base() { }
+    }
+}

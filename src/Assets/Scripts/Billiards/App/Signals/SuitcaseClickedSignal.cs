@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Billiards.App.Signals
+{
+    public class SuitcaseClickedSignal : strange.extensions.signal.impl.Signal
+    {
+        public SuitcaseClickedSignal() : base() { }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Assets.Scripts.Billiards.App.TextFormaters
+{
+    public class ToUpperFormater : ITextFormater
+    {
+        public ToUpperFormater()
+        {
+        }
+
+        public string Format(string preformat)
+        {
+            return preformat.ToUpper();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Four sides, left, top, right and bottom, used for placing windows.
+ */
+namespace Assets.Scripts.Billiards.App.WindowManager
+{
+    public enum Side
+    {
+        LEFT,
+        TOP,
+        RIGHT,
+        BOTTOM
+    }
+}

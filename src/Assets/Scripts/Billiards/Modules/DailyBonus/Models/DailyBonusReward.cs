@@ -1,0 +1,13 @@
+namespace Assets.Scripts.Billiards.Modules.DailyBonus.Models
+{
+	public class DailyBonusReward : IDailyBonusReward
+	{
+		public DailyBonusReward()
+		{
+		}
+
+		public int Quantity { get; set; }
+
+		public DailyBonusRewardItemType Item { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Billiards.Modules.Lobby.Animations
+{
+    public class AnimationElement : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using Assets.Scripts.Common.Helpers;
+using UnityEngine;
+
+namespace Assets.Scripts.Billiards.Modules.Table.Balls
+{
+	public class BallProjectorController : StrangeBehaviour
+	{
+		[Inject("Light")]
+		public GameObject Light { get; set; }
+
+		private void Update()
+		{
+			var vector = transform.parent.position - Light.transform.position;
+			transform.position = transform.parent.position + vector.normalized * 0.25f;
+		}
+	}
+}

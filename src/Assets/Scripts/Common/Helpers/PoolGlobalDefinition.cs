@@ -1,0 +1,13 @@
+using Assets.Scripts.Billiards.App.StrangeIoC;
+using strange.extensions.injector.api;
+using UnityEngine;
+
+namespace Assets.Scripts.Common.Helpers
+{
+    [System.Serializable]
+    public class PoolGlobalDefinition
+    {
+        public GameObject prefab;
+        public int numberToPrespawn;
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+namespace Assets.Scripts.Common.Helpers
+{
+    public class RecreateBehavioursInitializer:MonoBehaviour,IInitializer
+    {
+
+        public MonoBehaviour[] behaviours;
+        public int InitializeOrder { get; set; }
+        public void Initialize(GameObject spawnedObject)
+        {
+            foreach (var monoBehaviour in behaviours)
+            {
+                var bType = monoBehaviour.GetType();
+                var comp2 = spawnedObject.AddComponent(bType);
+                CopyTo(comp2, monoBehaviour);
+                DestroyImmediate(monoBehaviour);
+            }
+        }
+
+        private Component CopyTo(Component comp, Component other)
+        {
+            Type type = comp.GetType();
+            if (type != other.GetType()) return null;
+            BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Default | BindingFlags.DeclaredOnly;
+            PropertyInfo[] pinfos = type.GetProperties(flags);
+            foreach (var pinfo in pinfos)
+            {
+                if (pinfo.CanWrite)
+                {
+                    try
+                    {
+                        pinfo.SetValue(comp, pinfo.GetValue(other, null), null);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            FieldInfo[] finfos = type.GetFields(flags);
+            foreach (var finfo in finfos)
+            {
+                finfo.SetValue(comp, finfo.GetValue(other));
+            }
+            return comp;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Assets.Scripts.Billiards.App.StrangeIoC;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+
+namespace Assets.Scripts.Common.Helpers
+{
+    public class StrangeBehaviour : View
+    {
+        protected override void Awake()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+/*
+ * Parameterless callback for a cancelled invite that carries no data.
+ */
+namespace Soomla.Profile {
+
+	public delegate void InviteCancelled();
+}

@@ -1,0 +1,6 @@
+/*
+ * Parameterless callback raised when a login is cancelled.
+ */
+namespace Soomla.Profile {
+	public delegate void LoginCancelled();
+}

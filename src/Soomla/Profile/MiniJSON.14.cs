@@ -1,0 +1,7 @@
+/*
+ * Login failure callback that carries one message string.
+ */
+namespace Soomla.Profile {
+
+	public delegate void LoginFailed(string message);
+}

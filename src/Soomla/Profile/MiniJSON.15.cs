@@ -1,0 +1,7 @@
+/*
+ * Parameterless login success callback to which no user data is passed.
+ */
+namespace Soomla.Profile {
+
+	public delegate void LoginSuccess();
+}

@@ -1,0 +1,7 @@
+/*
+ * Parameterless callback for a cancelled social action.
+ */
+namespace Soomla.Profile {
+
+	public delegate void SocialActionCancel();
+}
