@@ -1,11 +1,8 @@
 using Assets.Scripts.Billiards.App.Helpers;
 using Assets.Scripts.Billiards.App.Models.PlayerModels;
-using Assets.Scripts.Billiards.App.MonoBehaviourServices;
 using Assets.Scripts.Billiards.App.Signals;
 using Assets.Scripts.Billiards.App.WindowManager;
-using Assets.Scripts.Billiards.Modules.Audio;
 using Assets.Scripts.Billiards.Modules.Lobby.BonusWindow;
-using Assets.Scripts.Billiards.Modules.Lobby.BonusWindow.Rewards;
 using Assets.Scripts.Common.Helpers;
 using strange.extensions.command.impl;
 using strange.extensions.injector.api;
@@ -41,6 +38,6 @@ public class ShowWarmupBonusCommand : Command
         bonusWindowController.SetDescriptionIds("IDS_KEEP_ON_PLAYING");
         bonusWindowController.SetUseGoldCurrency(false);
 
-        ShowWindowSignal.Dispatch(new WindowContentVO(windowObject, windowClosesOnAnyClick: true, window: Window.OTHER, hideWindows: true));
+        ShowWindowSignal.Dispatch(new WindowContentVO(windowObject, true, Window.OTHER, true));
     }
 }

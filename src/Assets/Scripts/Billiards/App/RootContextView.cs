@@ -2,6 +2,7 @@ namespace Assets.Scripts.Billiards.App
 {
     using Assets.Scripts.Billiards.App.Helpers;
     using Assets.Scripts.Billiards.App.Models;
+    using Assets.Scripts.Billiards.App.Signals;
     using Assets.Scripts.Common.Helpers;
 
     using DG.Tweening;
@@ -23,6 +24,12 @@ namespace Assets.Scripts.Billiards.App
         [Inject]
         public ApplicationModel ApplicationModel { get; set; }
 
+        [Inject]
+        public AppInFocusSignal AppInFocusSignal { get; set; }
+
+        [Inject]
+        public AppOutOfFocusSignal AppOutOfFocusSignal { get; set; }
+
         private void Awake()
         {
             Application.targetFrameRate = 60;
@@ -40,6 +47,14 @@ namespace Assets.Scripts.Billiards.App
         private void InitializeAppsFlyer()
         {
             this.AppsFlyerService.InitializeAppsFlyer();
+        }
+
+        private void OnApplicationPause(bool paused)
+        {
+            if (paused)
+                this.AppOutOfFocusSignal.Dispatch();
+            else
+                this.AppInFocusSignal.Dispatch();
         }
 
         private void OnApplicationQuit()

@@ -22,7 +22,7 @@ namespace Assets.Scripts.Common.Helpers
 
         public ScreenWidthClassification ScreenWidthClassification
         {
-            get { return Ratio > SCREEN_RATIO_BORDER ? ScreenWidthClassification.WIDE : ScreenWidthClassification.REGULAR; }
+            get { return Ratio > SCREEN_RATIO_BORDER ? ScreenWidthClassification.WIDE : ScreenWidthClassification.NARROW; }
         }
     }
 }

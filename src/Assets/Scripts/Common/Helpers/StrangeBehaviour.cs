@@ -1,4 +1,3 @@
-using Assets.Scripts.Billiards.App.StrangeIoC;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.Billiards.Modules.FBProfile.Models;
 using strange.extensions.signal.impl;
 
 namespace Assets.Scripts.Billiards.App.Signals

@@ -1,4 +1,3 @@
-using Assets.Scripts.Billiards.Modules.Lobby.ViewManagment;
 using strange.extensions.signal.impl;
 using Assets.Scripts.Billiards.Modules.Shop;
 

@@ -38,7 +38,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 		private void SetupTitle() 
 		{
 			var setter = this.title.gameObject.GetComponent<VocabularyTextSetter>();
-			setter.TextFormater = new TextFormaters.ToUpperFormater();
+			setter.TextFormater = new App.TextFormaters.ToUpperFormater();
 			setter.IDS = PROGRESSIVE_BONUS_TITLE_PREFIX + (this.DailyBonusModel.ActiveWeek + 1).ToString();
 		}
 

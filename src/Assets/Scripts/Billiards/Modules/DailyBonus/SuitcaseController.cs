@@ -49,6 +49,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 
 		protected override void Start()
 		{
+			base.Start();
 			this.image = base.GetComponent<Image>();
 			this.SuitcaseClickedSignal.AddOnce(this.OnClickedSignal);
 		}

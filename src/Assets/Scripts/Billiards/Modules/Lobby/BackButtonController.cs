@@ -1,4 +1,3 @@
-using Assets.Scripts.Billiards.App.Extensions;
 using Assets.Scripts.Billiards.App.Helpers;
 using Assets.Scripts.Common.Helpers;
 using Assets.Scripts.Billiards.App.Signals;

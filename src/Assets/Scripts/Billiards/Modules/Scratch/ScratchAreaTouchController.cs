@@ -1,5 +1,4 @@
 using UnityEngine;
-using Scripts.Common.Pool;
 using Assets.Scripts.Common.Helpers;
 using UnityEngine.EventSystems;
 using DG.Tweening;
@@ -11,13 +10,13 @@ namespace Assets.Scripts.Billiards.Modules.Scratch
     public class ScratchAreaTouchController : MonoBehaviour, IDragHandler
     {
 
-        private ScratchTouchController[] Controllers;
+        private ScratchMaskController[] Controllers;
 
         [SerializeField] private float delta = 1.0f;
 
         private void Start()
         {
-            Controllers = GetComponentsInChildren<ScratchTouchController>();
+            Controllers = GetComponentsInChildren<ScratchMaskController>();
         }
 
         public void OnDrag(PointerEventData eventData)

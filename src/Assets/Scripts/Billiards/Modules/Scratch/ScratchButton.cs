@@ -2,12 +2,10 @@ using Assets.Scripts.Billiards.App.Services;
 using Assets.Scripts.Billiards.App.Signals;
 using Assets.Scripts.Common.Helpers;
 using UnityEngine;
-using Assets.Scripts.Common.MessagesUi;
 using Assets.Scripts.Billiards.Modules.Shop;
 using Assets.Scripts.Billiards.App.Models.PlayerModels;
 using Assets.Scripts.Billiards.App.Models;
 using UnityEngine.Purchasing.MiniJSON;
-using Assets.Scripts.Billiards.Modules.Currencies;
 using UnityEngine.UI;
 
 namespace Assets.Scripts.Billiards.Modules.Scratch

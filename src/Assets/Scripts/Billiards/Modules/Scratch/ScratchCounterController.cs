@@ -3,10 +3,8 @@ using Assets.Scripts.Billiards.App.Signals;
 using Assets.Scripts.Common.Helpers;
 using Assets.Scripts.Billiards.App.Components;
 using Assets.Scripts.Billiards.App.Models.PlayerModels;
-using Assets.Scripts.Billiards.App.ShopService;
 using Assets.Scripts.Billiards.App.Models;
 using Assets.Scripts.Billiards.Modules.Shop;
-using Assets.Scripts.Billiards.Modules.Analytics.AnalyticsServices.Implementations;
 
 namespace Assets.Scripts.Billiards.Modules.Scratch
 {

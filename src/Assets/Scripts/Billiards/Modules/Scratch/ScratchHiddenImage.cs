@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.Common.Helpers;
-using Scripts.Common.Pool;
 using Assets.Scripts.Billiards.App.WindowManager.Controllers;
 using UnityEngine.UI;
 

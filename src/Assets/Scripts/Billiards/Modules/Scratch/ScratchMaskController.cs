@@ -2,7 +2,6 @@ using UnityEngine;
 using Assets.Scripts.Billiards.App.WindowManager.Controllers;
 using Assets.Scripts.Common.Helpers;
 using System;
-using Scripts.Common.Pool;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;

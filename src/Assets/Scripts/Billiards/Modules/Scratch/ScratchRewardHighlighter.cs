@@ -2,7 +2,6 @@ using Assets.Scripts.Billiards.App.Signals;
 using Assets.Scripts.Billiards.App.WindowManager.Controllers;
 using Assets.Scripts.Common.Helpers;
 using DG.Tweening;
-using Scripts.Common.Pool;
 using UnityEngine;
 
 namespace Assets.Scripts.Billiards.Modules.Scratch

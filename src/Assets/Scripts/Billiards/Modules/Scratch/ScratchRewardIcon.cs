@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.Common.Helpers;
-using Scripts.Common.Pool;
 using UnityEngine.UI;
 
 namespace Assets.Scripts.Billiards.Modules.Scratch

@@ -22,7 +22,7 @@ namespace Assets.Scripts.Billiards.App.Analytics.Commands
         {
             if (FSMStateChanged.CurrentState == AppStates.TRAINING || FSMStateChanged.PreviousState == AppStates.TRAINING)
             {
-                JSON trainingStatusEvent = AnalyticsEvents.PrepareTrainingStatusEvent(FSMStateChanged.CurrentState == AppStates.TRAINING ? TrainingStatuses.Started : TrainingStatuses.Ended);
+                JSON trainingStatusEvent = AnalyticsEvents.PrepareTrainingStatusEvent(FSMStateChanged.CurrentState == AppStates.TRAINING ? TrainingStatuses.Start : TrainingStatuses.End);
                 AnalyticsService.SendEvent(trainingStatusEvent);
             }
         }

@@ -6,6 +6,7 @@ namespace Assets.Scripts.Billiards.App.Analytics.Helper
     public enum TutorialStartType
     {
         First_Session,
-        Manual
+        Manual,
+        NotStartedYet
     }
 }

@@ -15,7 +15,7 @@ namespace Assets.Scripts.Billiards.App.Models.CueItemCard
 
         public void UpdateStatus(ShopCueItemVO cueItemVO)
         {
-            if (cueItemVO.CueItemStatus == CueItemStatus.NOT_BOUGHT)
+            if (cueItemVO.CueItemStatus == CueItemStatus.BUY)
             {
                 if (cueItemVO.Currency == CurrencyType.GAMECHIPS)
                 {

@@ -24,6 +24,7 @@ namespace Assets.Scripts.Billiards.App.Services.FriendChallenge
         [Inject]
         public OnChallengeMessageSignal OnChallenge { get; set; }
 
+        [PostConstruct]
         public void InitHandlers()
         {
             this.MessageHandler.AddMessageHandler(LogicMessage.INVITE_OPONENT, this.OnInviteOponent);

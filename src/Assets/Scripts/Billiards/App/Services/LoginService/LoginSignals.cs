@@ -1,6 +1,5 @@
 using UnityEngine;
 using strange.extensions.signal.impl;
-using SGS;
 
 namespace Assets.Scripts.Billiards.App.Services.LoginService
 {

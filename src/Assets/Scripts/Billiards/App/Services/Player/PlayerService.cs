@@ -1,10 +1,7 @@
 using Assets.Scripts.Billiards.App.Models;
 using Assets.Scripts.Billiards.App.Signals;
 using Assets.Scripts.Common.Models;
-using SGS;
 using UnityEngine;
-using UI;
-using Gamestate;
 using strange.extensions.signal.impl;
 using strange.extensions.injector.api;
 

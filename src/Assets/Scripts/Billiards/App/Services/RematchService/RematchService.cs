@@ -10,7 +10,7 @@ namespace Assets.Scripts.Billiards.App.Services.RematchService
 
         public void Rematch()
         {
-            MessageHandler.SendMessage("rematch", new JSONObject().Print(false));
+            MessageHandler.SendMessage("rematch", new JSON().Print(false));
         }
     }
 }

@@ -1,7 +1,6 @@
 using Assets.Scripts.Billiards.App.Analytics.Helper;
 using Assets.Scripts.Billiards.App.Models;
 using Assets.Scripts.Billiards.App.Signals;
-using Assets.Scripts.Billiards.Modules.Shop.Helpers;
 using Assets.Scripts.Billiards.Modules.Shop.Models;
 
 namespace Assets.Scripts.Billiards.App.Services.VirtualPayment

@@ -12,7 +12,7 @@ namespace Assets.Scripts.Billiards.App.WindowManager.Controllers
         [SerializeField]
         private Camera camera;
 
-        public abstract PurchasePlaces GetAnalyticsPurchasePlace();
+        public virtual PurchasePlaces GetAnalyticsPurchasePlace() { return default(PurchasePlaces); }
 
         public virtual void Activate()
         {

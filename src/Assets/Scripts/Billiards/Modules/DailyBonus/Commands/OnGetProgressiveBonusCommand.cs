@@ -32,6 +32,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus.Commands
 			DailyBonusModel.ActiveDay = (int)json ["active_day"].n;
 			DailyBonusModel.ActiveWeek = (int)json ["active_week"].n;
 			JSON progressiveBonusData = json ["progressive_bonus"];
+			DailyBonusModel.DailyBonusDays.Clear ();
 
 			foreach (JSON dailyBonusData in progressiveBonusData.list)
 			{

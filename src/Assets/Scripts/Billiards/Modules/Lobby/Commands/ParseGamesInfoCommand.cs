@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.Billiards.App.Models;
-using Assets.Scripts.Common.Enums;
 using strange.extensions.command.impl;
 
 namespace Assets.Scripts.Billiards.Modules.Lobby.Commands

@@ -5,7 +5,6 @@ using Assets.Scripts.Billiards.App.Models.PlayerModels;
 using Assets.Scripts.Billiards.App.ModalWindowsManager;
 using Assets.Scripts.Billiards.App.Services.Player;
 using Assets.Scripts.Billiards.App.Signals;
-using Assets.Scripts.Billiards.Modules.GameStateMachine;
 using Assets.Scripts.Billiards.Modules.PlayerProfile;
 using Assets.Scripts.Common.Models;
 using DG.Tweening;

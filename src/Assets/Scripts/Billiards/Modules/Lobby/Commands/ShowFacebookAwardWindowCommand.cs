@@ -44,7 +44,7 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Commands
             bonusWindowController.SetDescriptionIds("IDS_FACEBOOK_CONNECTED");
             bonusWindowController.SetUseGoldCurrency(true);
             
-            ShowWindowSignal.Dispatch(new WindowContentVO(windowObject, windowClosesOnAnyClick: true, window: Window.OTHER, hideWindows: true));
+            ShowWindowSignal.Dispatch(new WindowContentVO(windowObject, true, Window.OTHER, true));
         }
     }
 }

@@ -1,7 +1,6 @@
 using Assets.Scripts.Billiards.App.ModalWindowsManager;
 using Assets.Scripts.Billiards.App.Signals;
 using Assets.Scripts.Billiards.App.WindowManager;
-using Assets.Scripts.Billiards.Modules.Analytics;
 using strange.extensions.command.impl;
 using UnityEngine.Events;
 

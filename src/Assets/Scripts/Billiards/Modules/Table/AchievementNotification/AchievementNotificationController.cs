@@ -17,7 +17,6 @@ using DG.Tweening;
 using strange.extensions.injector.api;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.Common.Utils;
 using UnityEngine.Events;
 
 namespace Assets.Scripts.Billiards.Modules.Table.AchievementNotification

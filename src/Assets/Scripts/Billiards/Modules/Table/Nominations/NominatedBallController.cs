@@ -39,6 +39,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Nominations
 
         protected override void Start()
         {
+            base.Start();
             Hide();
         }
 

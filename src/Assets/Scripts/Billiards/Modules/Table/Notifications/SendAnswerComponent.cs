@@ -1,4 +1,5 @@
 using Assets.Scripts.Billiards.App.Signals;
+using Assets.Scripts.Billiards.Modules.Table.Model;
 using Assets.Scripts.Billiards.Modules.Table.Signals;
 using Assets.Scripts.Common.Helpers;
 using UnityEngine;

@@ -100,7 +100,7 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Card.Initializers {
         }
 
         private bool IsCupAvailable() {
-            return AppStateModel.CurrentGame.Value == GameTypes.SnookerClassic || AppStateModel.CurrentGame.Value == GameTypes.Snooker;
+            return AppStateModel.CurrentGame.Value == GameTypes.Snooker || AppStateModel.CurrentGame.Value == GameTypes.Snooker;
         }
     }
 }

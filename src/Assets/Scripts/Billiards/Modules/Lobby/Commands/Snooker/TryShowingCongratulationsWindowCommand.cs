@@ -113,7 +113,7 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Commands.Snooker
         {
             GameObject prefab = (GameObject) Resources.Load("Prefabs/Windows/Snooker/SnookerCongratulationsWindow");
             var windowObject = Common.Helpers.GameObjectHelper.InstantiateWithSubPrefabs(prefab, Injector);
-            ShowWindowSignal.Dispatch(new WindowContentVO(windowObject, windowClosesOnAnyClick: true, window: Window.OTHER, hideWindows: true));
+            ShowWindowSignal.Dispatch(new WindowContentVO(windowObject, true, Window.OTHER, true));
         }
 
         private int InitialWinCount()

@@ -1,5 +1,4 @@
 using Assets.Scripts.Billiards.App.Signals;
-using Assets.Scripts.Billiards.Modules.Inventory.Models.InventoryPU;
 using UnityEngine;
 
 namespace Assets.Scripts.Billiards.Modules.Shop.TopBar.Counters

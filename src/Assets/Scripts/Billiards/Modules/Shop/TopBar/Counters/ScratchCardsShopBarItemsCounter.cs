@@ -1,4 +1,3 @@
-using Assets.Scripts.Billiards.Modules.Inventory.Models.InventoryScratchCards;
 using UnityEngine;
 
 namespace Assets.Scripts.Billiards.Modules.Shop.TopBar.Counters

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Billiards.App.Models.PlayerModels
+{
+    public class ExtrasModel
+    {
+        public int FirstMatchPrize { get; set; }
+    }
+}

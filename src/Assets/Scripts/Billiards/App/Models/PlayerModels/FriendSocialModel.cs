@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Billiards.App.Models.PlayerModels
+{
+    public class FriendSocialModel
+    {
+        public int ID { get; set; }
+        public string UID { get; set; }
+        public string Nickname { get; set; }
+        public string AvatarURL { get; set; }
+    }
+}

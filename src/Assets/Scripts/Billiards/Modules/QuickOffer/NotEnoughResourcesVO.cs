@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Billiards.Modules.QuickOffer
+{
+    public class NotEnoughResourcesVO
+    {
+    }
+}

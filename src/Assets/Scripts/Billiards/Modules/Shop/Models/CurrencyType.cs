@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Billiards.Modules.Shop.Models
+{
+    public enum CurrencyType
+    {
+        GAMECHIPS,
+        GOLD
+    }
+}

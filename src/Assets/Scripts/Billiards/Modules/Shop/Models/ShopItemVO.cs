@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Billiards.Modules.Shop.Models
+{
+    public class ShopItemVO : ShopItemBaseVO
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace Assets.Scripts.Billiards.Modules.Shop
+{
+    public class ShopContentSwitchedSignal : Signal
+    {
+        public ShopContentSwitchedSignal() : base() { }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Billiards.Modules.Table.Model
+{
+    public class InputEnabledModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Assets.Scripts.Common.Helpers;
+
+namespace Assets.Scripts.Billiards.Modules.Table.Model
+{
+    public class SpinAimModel
+    {
+        public NotifiableValue<bool> IsVisible = new NotifiableValue<bool>(true);
+    }
+}

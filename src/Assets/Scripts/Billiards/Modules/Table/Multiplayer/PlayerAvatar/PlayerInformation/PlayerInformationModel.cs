@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Billiards.Modules.Table.Multiplayer.PlayerAvatar.PlayerInformation
+{
+    public class PlayerInformationModel
+    {
+    }
+}

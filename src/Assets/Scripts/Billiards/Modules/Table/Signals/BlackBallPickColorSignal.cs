@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+namespace Assets.Scripts.Billiards.Modules.Table.Signals
+{
+    public class BlackBallPickColorSignal : Signal {}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Billiards.Modules.Tutorial
+{
+    public class TapIndicator : MonoBehaviour
+    {
+    }
+}
