@@ -37,16 +37,17 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path, Type type)
         {
+            var file = FindTextFile(path);
+            if (type == typeof(Object)) type = file != null ? typeof(TextAsset) : typeof(GameObject);
             if (cache.TryGetValue((path, type), out var hit) && hit) return hit;
-            return cache[(path, type)] = Create(path, type);
+            return cache[(path, type)] = Create(path, type, file);
         }
 
-        static Object Create(string path, Type type)
+        static Object Create(string path, Type type, string file)
         {
             var name = Path.GetFileName(path);
-            var file = FindTextFile(path);
-            if (type == typeof(TextAsset) || type == typeof(Object) && file != null) return file == null ? null : new TextAsset(File.ReadAllText(file)) { name = name };
-            if (type == typeof(Object) || type == typeof(GameObject)) return GameObject.CreateAsset(path);
+            if (type == typeof(TextAsset)) return file == null ? null : new TextAsset(File.ReadAllText(file)) { name = name };
+            if (type == typeof(GameObject)) return GameObject.CreateAsset(path);
             if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(2, 2) { name = name };
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(2, 2) { name = name }, new Rect(0, 0, 2, 2), new Vector2(0.5f, 0.5f));
             var o = (Object)Activator.CreateInstance(type, true);

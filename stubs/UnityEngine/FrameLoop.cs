@@ -103,7 +103,7 @@ namespace UnityEngine
         {
             var w = waitingOn;
             if (w is WaitForEndOfFrame || endOfFrame) return endOfFrame && w is WaitForEndOfFrame;
-            if (w is WaitForSeconds) return Time.time >= resumeAt;
+            if (w is WaitForSeconds) return Time.time >= resumeAt - 1e-4f;
             if (w is Coroutine co) return co.done;
             if (w is AsyncOperation op) return op.isDone;
             if (w is CustomYieldInstruction cy) return !cy.keepWaiting;

@@ -63,7 +63,8 @@ namespace UnityEngine
     public static class Time
     {
         static readonly Queue<float> recent = new Queue<float>();
-        public static float time { get; private set; }
+        static double now;
+        public static float time { get { return (float)now; } }
         public static float deltaTime { get; private set; } = 1f / 60f;
         public static float smoothDeltaTime { get { return recent.Count == 0 ? deltaTime : recent.Average(); } }
         public static int frameCount { get; private set; }
@@ -75,8 +76,8 @@ namespace UnityEngine
             recent.Enqueue(dt);
             if (recent.Count > 10) recent.Dequeue();
         }
-        internal static void EndFrame() { time += deltaTime; }
-        internal static void Reset() { time = 0; frameCount = 0; deltaTime = 1f / 60f; recent.Clear(); }
+        internal static void EndFrame() { now += deltaTime; }
+        internal static void Reset() { now = 0; frameCount = 0; deltaTime = 1f / 60f; recent.Clear(); }
     }
 
     public struct Resolution

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = HttpClient.DefaultProxy });
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { Proxy = new LoopbackDirect() });
         public static readonly List<WWW> Requests = new List<WWW>();
         readonly Task<(byte[] body, string error, Dictionary<string, string> headers)> task;
         Texture2D tex;
@@ -70,6 +70,13 @@ namespace UnityEngine
         public void Dispose() { }
         public static string EscapeURL(string s) { return HttpUtility.UrlEncode(s, Encoding.UTF8); }
         public static string UnEscapeURL(string s) { return HttpUtility.UrlDecode(s, Encoding.UTF8); }
+    }
+
+    class LoopbackDirect : System.Net.IWebProxy
+    {
+        public System.Net.ICredentials Credentials { get; set; }
+        public Uri GetProxy(Uri destination) { return HttpClient.DefaultProxy.GetProxy(destination); }
+        public bool IsBypassed(Uri host) { return host.IsLoopback || HttpClient.DefaultProxy.IsBypassed(host); }
     }
 
     public class WWWForm

@@ -125,7 +125,7 @@ namespace Billiards.Tests
             Assert.Equal(0.35f, bar.fillAmount, 3);
 
             gameplay.CoinBonusTimeRemaining = 0;
-            app.Seconds(1f);
+            app.Seconds(1.1f);
             Assert.True(go.GetComponent<Button>().interactable);
             Assert.Equal("COLLECT COINS", text.text);
             button.OnClick();

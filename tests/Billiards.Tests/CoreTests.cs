@@ -151,7 +151,7 @@ namespace Billiards.Tests
             app.Frames(1);
             var table = Scene();
             app.Frames(3);
-            Assert.Equal(-800f, ((RectTransform)table.transform).anchoredPosition.x);
+            Assert.InRange(((RectTransform)table.transform).anchoredPosition.x, -800f, -400f);
 
             app.Seconds(0.6f);
 

@@ -89,8 +89,8 @@ namespace Billiards.Tests
         [Fact]
         public void ACardIsBuiltFromTheRewardAutoscratchedAndReplacedByTheNext()
         {
-            ScratchWindowPrefab(4);
             var app = TestApp.Start();
+            ScratchWindowPrefab(4);
             var model = app.Get<ScratchModel>();
             model.Rewards.AddRange(Enumerable.Range(1, 4).Select(q => new ScratchReward(q)));
             app.Get<PlayerGamestateModel>().PlayerInventoryModel.ScratchCards.Value = 2;

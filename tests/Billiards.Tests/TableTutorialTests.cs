@@ -54,6 +54,13 @@ namespace Billiards.Tests
             return go.AddComponent<T>();
         }
 
+        private static GameObject Prefab()
+        {
+            var prefab = Resources.Load<GameObject>("Tests/" + Guid.NewGuid());
+            prefab.AddComponent<RectTransform>();
+            return prefab;
+        }
+
         private static VocabularyTextSetter Label(GameObject parent, string name)
         {
             Child<Text>(parent, name);
@@ -65,9 +72,8 @@ namespace Billiards.Tests
             var view = new GameObject("view").AddComponent<OnTableNotificationsView>();
             var area = new GameObject("area", typeof(RectTransform)).GetComponent<RectTransform>();
             Set(Set(view, "windowArea", area), "gradient", new GameObject("gradient").AddComponent<Image>());
-            var simple = new GameObject("simple", typeof(RectTransform));
+            var simple = Prefab();
             Label(simple, "text");
-            simple.SetActive(false);
             controller = new GameObject("notifications").AddComponent<OnTableNotificationsController>();
             Set(Set(controller, "simpleNotificationPrefab", simple), "notificationView", view);
             app.Get<PlayerGamestateModel>().PlayerSocialModel.ID = app.Get<TableModel>().PlayerTurnID = 7;
@@ -148,9 +154,8 @@ namespace Billiards.Tests
         {
             var app = TestApp.Start();
             var area = Banner(app, out var controller);
-            var prompt = new GameObject("pushout", typeof(RectTransform));
+            var prompt = Prefab();
             Set(prompt.AddComponent<SendAnswerComponent>(), "gameLogicAnswers", GameLogicAnswers.Pushout);
-            prompt.SetActive(false);
             Set(controller, "pushoutPrefab", prompt);
             var answers = new List<GameLogicAnswers>();
             app.Get<AnsweredSignal>().AddListener((a, v) => answers.Add(a));
@@ -241,11 +246,10 @@ namespace Billiards.Tests
             var window = new GameObject("window").AddComponent<AchievementNotificationController>();
             var group = Child<HorizontalLayoutGroup>(Child<ScrollRect>(window.gameObject, "scroll").gameObject, "group");
             group.gameObject.AddComponent<ShowScrollElementsAnimator>();
-            var item = new GameObject("item");
+            var item = Prefab();
             var okButton = Child<Button>(window.gameObject, "ok");
             Set(Set(Set(item.AddComponent<AchievementNotifItemController>(), "achievementName", Label(item, "name")), "achievementDesc", Label(item, "desc")), "achievementImage", Child<Image>(item, "image"));
             Set(item.GetComponent<AchievementNotifItemController>(), "rotator", Child<Image>(item, "rotator").gameObject);
-            item.SetActive(false);
             Set(Set(Set(window, "scrollGroup", group), "achievementItemPrefab", item), "okButton", okButton);
             Set(Set(window, "congratulationsText", Label(window.gameObject, "congratulations")), "snookerPlayers", new GameObject("players"));
             Set(window, "achievementSprites", new List<AchievementSprites> { new AchievementSprites { sprites = { null, null } } });

@@ -1,4 +1,5 @@
 using System.Globalization;
+using Assets.Scripts.Billiards.App.Models;
 
 namespace Assets.Scripts.Common.Helpers
 {
@@ -9,9 +10,14 @@ namespace Assets.Scripts.Common.Helpers
             return number.ToString("#,0", CultureInfo.InvariantCulture);
         }
 
-        public static string RealGamechipsWithFormat(long gamechips)
+        public static long RealGamechipsValue(this int coins)
         {
-            return NumberWithFormat(gamechips);
+            return (long)coins * ConfigModel.COINS_TO_GAMECHIPS_MULTIPLIER;
+        }
+
+        public static string RealGamechipsWithFormat(int coins)
+        {
+            return NumberWithFormat(coins.RealGamechipsValue());
         }
     }
 }

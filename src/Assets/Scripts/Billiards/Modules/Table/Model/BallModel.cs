@@ -6,11 +6,11 @@ namespace Assets.Scripts.Billiards.Modules.Table.Model
 {
     public class BallModel
     {
-        public const double Radius = 0.028575;
+        private const double Radius = 0.028575;
 
         private readonly double[,] orientation = { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } };
-        private double rolledX;
-        private double rolledY;
+        private double? rolledX;
+        private double? rolledY;
 
         public int Id { get; set; }
 
@@ -56,7 +56,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Model
 
         public void UpdateRotation()
         {
-            double dx = X - rolledX, dy = Y - rolledY, distance = Math.Sqrt(dx * dx + dy * dy);
+            double dx = X - (rolledX ?? X), dy = Y - (rolledY ?? Y), distance = Math.Sqrt(dx * dx + dy * dy);
             rolledX = X;
             rolledY = Y;
             if (distance == 0)
