@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine API: WWW and WWWForm, doing real HTTP through HttpClient (default proxy, so HTTP_PROXY applies) and file reads.
+// Stand-in for Unity's engine API: WWW and WWWForm, doing real HTTP through HttpClient (default proxy, so HTTP_PROXY applies; loopback goes direct) and file reads.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -141,7 +141,7 @@ namespace Billiards.Tests
             var mode = new GameObject("mode", typeof(Button), typeof(OnTouchScalerController), typeof(CardButtonController), typeof(Image));
             Set(mode.AddComponent<CardImageController>(), "frontfaceCardImage", mode.GetComponent<Image>());
             var modeView = Set(mode.AddComponent<GameModeController>(), "commingSoonRibbon", new GameObject("ribbon"));
-            Set(Set(modeView, "gameModeTitle", online(mode).GetComponent<VocabularyTextSetter>()), "playersOnlineUpdater", online(mode));
+            Set(Set(modeView, "gameModeTitle", Ui(mode.transform, typeof(Text), typeof(VocabularyTextSetter)).GetComponent<VocabularyTextSetter>()), "playersOnlineUpdater", online(mode));
             var chooseMode = Set(new GameObject("init").AddComponent<GameModeInitializer>(), "GameModeType", GameModeType.TOURNAMENT);
             injector.Inject(chooseMode);
             chooseMode.Initialize(mode);

@@ -80,7 +80,6 @@ namespace Billiards.Tests
                 app.Frames(1);
                 Thread.Sleep(10);
             }
-            app.Frames(1);
             return found();
         }
 

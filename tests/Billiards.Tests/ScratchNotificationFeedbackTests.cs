@@ -100,8 +100,9 @@ namespace Billiards.Tests
             test.OnClick();
             var window = app.Get<WindowManagerModel>().TopWindowGetComponent<Scratch>();
             window.RewardIcons = Enumerable.Range(0, 4).Select(i => Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)).ToList();
-            var scratchButton = Labelled<ScratchButton>(window.gameObject);
-            var next = Labelled<NextScratchButton>(window.gameObject);
+            var buttons = new GameObject("buttons");
+            var scratchButton = Labelled<ScratchButton>(buttons);
+            var next = Labelled<NextScratchButton>(buttons);
             app.Frames(2);
 
             var highlighters = window.GetComponentsInChildren<ScratchRewardHighlighter>();

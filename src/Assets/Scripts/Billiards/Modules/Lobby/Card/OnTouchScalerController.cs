@@ -14,10 +14,7 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Card
 
         public void OnPointerDown(PointerEventData eventData)
         {
-            if (enabled)
-            {
-                transform.DOScale(pressedScale, duration);
-            }
+            transform.DOScale(pressedScale, duration);
         }
 
         public void OnPointerUp(PointerEventData eventData)
