@@ -5,6 +5,11 @@ public static class AppsFlyer
     public static string AppID { get; private set; }
     public static int LaunchesTracked { get; private set; }
 
+    static AppsFlyer()
+    {
+        UnityEngine.FrameLoop.OnReset += () => { AppsFlyerKey = null; AppID = null; LaunchesTracked = 0; };
+    }
+
     public static void setAppsFlyerKey(string key)
     {
         AppsFlyerKey = key;

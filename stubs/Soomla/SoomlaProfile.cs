@@ -12,6 +12,8 @@ namespace Soomla.Profile
 
         public static Answer NextLoginAnswer = Answer.Success;
 
+        public static bool Initialized { get; private set; }
+
         static readonly Dictionary<Provider, UserProfile> loggedIn = new Dictionary<Provider, UserProfile>();
         static readonly List<Action> pending = new List<Action>();
 
@@ -25,6 +27,7 @@ namespace Soomla.Profile
             };
             FrameLoop.OnReset += () =>
             {
+                Initialized = false;
                 loggedIn.Clear();
                 pending.Clear();
                 NextLoginAnswer = Answer.Success;
@@ -35,7 +38,7 @@ namespace Soomla.Profile
             };
         }
 
-        public static void Initialize() { }
+        public static void Initialize() { Initialized = true; }
 
         public static void Login(Provider provider, string payload = "")
         {

@@ -18,17 +18,19 @@ using Gamedesire.SGS;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Billiards.Tests
 {
     public class BonusTests
     {
-        private static void Set(object target, string name, object value)
+        private static T Set<T>(T target, string name, object value)
         {
             var t = target.GetType();
             while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) == null)
                 t = t.BaseType;
             t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(target, value);
+            return target;
         }
 
         private static GameObject Ui(GameObject parent, params Type[] types)
@@ -343,6 +345,36 @@ namespace Billiards.Tests
             Assert.Equal(2, windows.Count);
             Assert.StartsWith("Prefabs/DailyBonus/DailyBonusSuitcaseScreen", windows.TopWindowGetComponent<Transform>().name);
             Assert.Equal(sent, SocialClientWrapper.Instances[0].SentMessages.Count);
+        }
+
+        [Fact]
+        public void SuitcaseClickCollectsShowsEachRewardAndClosesAllWindows()
+        {
+            var app = StartWithWeek(1);
+            var reward = Resources.Load<GameObject>("Prefabs/DailyBonus/Reward");
+            var shown = Set(reward.AddComponent<RectTransform>().gameObject.AddComponent<SuitcaseRewardController>(), "label", Ui(reward, typeof(Text)).GetComponent<Text>());
+            Set(shown, "glow", reward.AddComponent<CanvasGroup>());
+            var prefab = (GameObject)Resources.Load("Prefabs/DailyBonus/DailyBonusSuitcaseScreen");
+            var suitcase = Ui(prefab, typeof(Image), typeof(Button), typeof(SuitcaseController)).GetComponent<SuitcaseController>();
+            Set(suitcase, "opened", Ui(prefab, typeof(Image)).GetComponent<Image>());
+            Set(suitcase, "particleEffect", Ui(prefab));
+            Set(suitcase, "GamechipsReward", reward);
+            Set(suitcase, "ScratchcardsReward", reward);
+            Set(suitcase, "StashPoint", Ui(prefab, typeof(RectTransform)).GetComponent<RectTransform>());
+            var windows = app.Get<WindowManagerModel>();
+            app.Get<ShowDailyBonusSuitcaseScreenSignal>().Dispatch();
+            app.Frames(1);
+
+            windows.TopWindowGetComponent<Transform>().GetComponentInChildren<SuitcaseController>().OnClick();
+            Assert.Equal("collect_progressive_bonus", LastSent);
+            Reply(app, "collect_progressive_bonus", "{\"status\":\"OK\",\"awarded_bonuses\":[{\"item\":\"coins\",\"quantity\":100},{\"item\":\"scratch_cards\",\"quantity\":2}]}");
+            app.Frames(1);
+            Assert.Equal(new[] { "x1,000" }, Object.FindObjectsOfType<SuitcaseRewardController>().Select(r => r.GetComponentInChildren<Text>().text));
+            Assert.False(windows.TopWindowGetComponent<Transform>().GetComponentInChildren<Button>().enabled);
+            app.Seconds(2.3f);
+            Assert.Contains("x2", Object.FindObjectsOfType<SuitcaseRewardController>().Select(r => r.GetComponentInChildren<Text>().text));
+            app.Seconds(4f);
+            Assert.Equal(0, windows.Count);
         }
     }
 }

@@ -15,7 +15,9 @@ namespace Billiards.Tests
             var app = TestApp.Start();
             Assert.Equal(AppStates.LOGIN, app.Get<AppStateModel>().FSM.CurrentState);
             Assert.Same(app.Get<AppStateModel>(), app.View.AppStateModel);
+            Assert.True(Soomla.Profile.SoomlaProfile.Initialized);
             Assert.Equal(AppsFlyerService.DevKey, AppsFlyer.AppsFlyerKey);
+            Assert.Equal(1, AppsFlyer.LaunchesTracked);
             var focus = new System.Collections.Generic.List<string>();
             app.Get<AppOutOfFocusSignal>().AddListener(() => focus.Add("out"));
             app.Get<AppInFocusSignal>().AddListener(() => focus.Add("in"));

@@ -4,12 +4,36 @@ namespace Assets.Scripts.Billiards.App
     using System.Linq;
     using System.Reflection;
 
+    using Assets.Scripts.Billiards.App.Analytics.Commands;
+    using Assets.Scripts.Billiards.App.Analytics.Event;
+    using Assets.Scripts.Billiards.App.Analytics.Service;
+    using Assets.Scripts.Billiards.App.Analytics.Signals;
+    using Assets.Scripts.Billiards.App.ModalWindowsManager;
+    using Assets.Scripts.Billiards.App.Services;
+    using Assets.Scripts.Billiards.App.Services.FindGame;
+    using Assets.Scripts.Billiards.App.Services.FriendChallenge;
+    using Assets.Scripts.Billiards.App.Services.Item;
+    using Assets.Scripts.Billiards.App.Services.LoginService;
+    using Assets.Scripts.Billiards.App.Services.Player;
+    using Assets.Scripts.Billiards.App.Services.RematchService;
+    using Assets.Scripts.Billiards.App.Services.VirtualPayment;
     using Assets.Scripts.Billiards.App.Signals;
+    using Assets.Scripts.Billiards.App.WindowManager;
+    using Assets.Scripts.Billiards.Modules.DailyBonus.Commands;
+    using Assets.Scripts.Billiards.Modules.DeviceNotifications.LocalNotifications;
+    using Assets.Scripts.Billiards.Modules.FeedbackWindow;
+    using Assets.Scripts.Billiards.Modules.Lobby.Commands;
+    using Assets.Scripts.Billiards.Modules.Lobby.Commands.Snooker;
+    using Assets.Scripts.Billiards.Modules.PlayerProfile;
+    using Assets.Scripts.Billiards.Modules.Tutorial;
+    using Assets.Scripts.Common.Helpers;
 
     using UnityEngine;
 
     using strange.extensions.command.impl;
     using strange.extensions.context.impl;
+
+    using Object = UnityEngine.Object;
 
     public class RootContext : MVCSContext
     {
@@ -46,7 +70,7 @@ namespace Assets.Scripts.Billiards.App
                 .Select(p => p.PropertyType).Distinct();
             foreach (var type in injected)
             {
-                if (!type.IsClass || type.IsAbstract || type == typeof(string) || typeof(UnityEngine.Object).IsAssignableFrom(type)
+                if (!type.IsClass || type.IsAbstract || type == typeof(string) || typeof(Object).IsAssignableFrom(type)
                     || this.injectionBinder.GetBinding(type) != null || (payloads.Contains(type) && isSignalPayload(types, type)))
                     continue;
                 this.injectionBinder.Bind(type).ToSingleton();
@@ -60,114 +84,114 @@ namespace Assets.Scripts.Billiards.App
 
         private void mapCoreBindings()
         {
-            this.commandBinder.Bind<AppInFocusSignal>().To<Modules.DeviceNotifications.LocalNotifications.ResetLocalNotificationsCommand>();
-            this.commandBinder.Bind<AppOutOfFocusSignal>().To<Modules.DeviceNotifications.LocalNotifications.SetupLocalNotificationsCommand>();
-            this.commandBinder.Bind<WindowManager.ShowWindowSignal>().To<WindowManager.ShowWindowCommand>();
-            this.commandBinder.Bind<WindowManager.CloseTopWindowSignal>().To<WindowManager.CloseTopWindowCommand>();
-            this.commandBinder.Bind<WindowManager.CloseWindowSignal>().To<WindowManager.CloseWindowCommand>();
-            this.commandBinder.Bind<CloseAllWindowsSignal>().To<WindowManager.CloseAllWindowsCommand>();
+            this.commandBinder.Bind<AppInFocusSignal>().To<ResetLocalNotificationsCommand>();
+            this.commandBinder.Bind<AppOutOfFocusSignal>().To<SetupLocalNotificationsCommand>();
+            this.commandBinder.Bind<ShowWindowSignal>().To<ShowWindowCommand>();
+            this.commandBinder.Bind<CloseTopWindowSignal>().To<CloseTopWindowCommand>();
+            this.commandBinder.Bind<CloseWindowSignal>().To<CloseWindowCommand>();
+            this.commandBinder.Bind<CloseAllWindowsSignal>().To<CloseAllWindowsCommand>();
             var view = this.contextView;
-            this.injectionBinder.Bind<Assets.Scripts.Common.Helpers.ICoroutineRunner>().ToValue(view.AddComponent<Assets.Scripts.Common.Helpers.CoroutineRunner>());
-            var vocabulary = new Services.VocabularyService();
-            vocabulary.Initialize(Assets.Scripts.Common.Helpers.Globalization.GetLocale());
-            this.injectionBinder.Bind<Services.IVocabularyService>().ToValue(vocabulary);
-            this.injectionBinder.Bind<SoundSystem>().ToValue(UnityEngine.Object.FindObjectOfType<SoundSystem>() ?? view.AddComponent<SoundSystem>());
-            this.injectionBinder.Bind<ModalWindowsManager.ModalWindowConstructor>().ToValue(
-                UnityEngine.Object.FindObjectOfType<ModalWindowsManager.ModalWindowConstructor>() ?? view.AddComponent<ModalWindowsManager.ModalWindowConstructor>());
+            this.injectionBinder.Bind<ICoroutineRunner>().ToValue(view.AddComponent<CoroutineRunner>());
+            var vocabulary = new VocabularyService();
+            vocabulary.Initialize(Globalization.GetLocale());
+            this.injectionBinder.Bind<IVocabularyService>().ToValue(vocabulary);
+            this.injectionBinder.Bind<SoundSystem>().ToValue(Object.FindObjectOfType<SoundSystem>() ?? view.AddComponent<SoundSystem>());
+            this.injectionBinder.Bind<ModalWindowConstructor>().ToValue(
+                Object.FindObjectOfType<ModalWindowConstructor>() ?? view.AddComponent<ModalWindowConstructor>());
         }
 
         private void mapServerBindings()
         {
-            this.injectionBinder.Bind<Services.IMessageHandler>().To<Services.Sgs>().ToSingleton();
-            this.injectionBinder.Bind<Services.Player.IPlayerService>().To<Services.Player.PlayerService>().ToSingleton();
-            this.injectionBinder.Bind<Services.FindGame.IFindGameService>().To<Services.FindGame.FindGameService>().ToSingleton();
-            this.injectionBinder.Bind<Services.FriendChallenge.IFriendChallengeService>().To<Services.FriendChallenge.FriendChallengeService>().ToSingleton();
-            this.injectionBinder.Bind<Services.Item.IItemService>().To<Services.Item.ItemService>().ToSingleton();
-            this.injectionBinder.Bind<Services.RematchService.IRematchService>().To<Services.RematchService.RematchService>().ToSingleton();
-            this.injectionBinder.Bind<Services.VirtualPayment.IVirtualPaymentService>().To<Services.VirtualPayment.VirtualPaymentService>().ToSingleton();
-            this.injectionBinder.Bind<Services.BonusService>().ToSingleton();
-            this.commandBinder.Bind<OnLoadGamesInfoMessageSignal>().To<Modules.Lobby.Commands.ParseGamesInfoCommand>();
+            this.injectionBinder.Bind<IMessageHandler>().To<Sgs>().ToSingleton();
+            this.injectionBinder.Bind<IPlayerService>().To<PlayerService>().ToSingleton();
+            this.injectionBinder.Bind<IFindGameService>().To<FindGameService>().ToSingleton();
+            this.injectionBinder.Bind<IFriendChallengeService>().To<FriendChallengeService>().ToSingleton();
+            this.injectionBinder.Bind<IItemService>().To<ItemService>().ToSingleton();
+            this.injectionBinder.Bind<IRematchService>().To<RematchService>().ToSingleton();
+            this.injectionBinder.Bind<IVirtualPaymentService>().To<VirtualPaymentService>().ToSingleton();
+            this.injectionBinder.Bind<BonusService>().ToSingleton();
+            this.commandBinder.Bind<OnLoadGamesInfoMessageSignal>().To<ParseGamesInfoCommand>();
         }
 
         private void startServices()
         {
-            this.injectionBinder.GetInstance<Services.Player.IPlayerService>();
-            this.injectionBinder.GetInstance<Services.FindGame.IFindGameService>();
-            this.injectionBinder.GetInstance<Services.FriendChallenge.IFriendChallengeService>();
-            this.injectionBinder.GetInstance<Services.Item.IItemService>();
-            this.injectionBinder.GetInstance<Services.VirtualPayment.IVirtualPaymentService>();
-            this.injectionBinder.GetInstance<Services.BonusService>();
+            this.injectionBinder.GetInstance<IPlayerService>();
+            this.injectionBinder.GetInstance<IFindGameService>();
+            this.injectionBinder.GetInstance<IFriendChallengeService>();
+            this.injectionBinder.GetInstance<IItemService>();
+            this.injectionBinder.GetInstance<IVirtualPaymentService>();
+            this.injectionBinder.GetInstance<BonusService>();
         }
 
         private void mapLoginBindings()
         {
-            this.injectionBinder.Bind<Services.LoginService.GuestLoginService>().ToSingleton();
-            this.injectionBinder.Bind<Services.LoginService.FacebookLoginService>().ToSingleton();
-            this.injectionBinder.Bind<Services.LoginService.GooglePlusLoginService>().ToSingleton();
-            this.commandBinder.Bind<Services.LoginService.SgsLoginViaGuestRequestedSignal>();
-            this.commandBinder.Bind<Services.LoginService.SgsLoginViaFacebookRequestedSignal>();
-            this.commandBinder.Bind<Services.LoginService.SgsLoginViaGooglePlusRequestedSignal>();
-            this.commandBinder.Bind<Analytics.Signals.LoginStatusSignal>();
-            this.injectionBinder.GetInstance<Services.LoginService.SgsLoginViaGuestRequestedSignal>().AddListener(
-                () => this.injectionBinder.GetInstance<Services.LoginService.GuestLoginService>().Login());
-            this.injectionBinder.GetInstance<Services.LoginService.SgsLoginViaFacebookRequestedSignal>().AddListener(
-                () => this.injectionBinder.GetInstance<Services.LoginService.FacebookLoginService>().Login());
-            this.injectionBinder.GetInstance<Services.LoginService.SgsLoginViaGooglePlusRequestedSignal>().AddListener(
-                () => this.injectionBinder.GetInstance<Services.LoginService.GooglePlusLoginService>().Login());
-            this.injectionBinder.GetInstance<Analytics.Signals.LoginStatusSignal>().AddListener(
-                (status, type) => this.injectionBinder.GetInstance<Analytics.Service.AnalyticsService>().SendEvent(
-                    this.injectionBinder.GetInstance<Analytics.Event.AnalyticsEvents>().PrepareLoginStatus(status, type)));
-            this.commandBinder.Bind<Analytics.Signals.StartSessionSignal>().To<Analytics.Commands.StartSessionCommand>();
-            this.commandBinder.Bind<Analytics.Signals.TournamentProgressSignal>().To<Analytics.Commands.TournamentProgressCommand>();
-            this.commandBinder.Bind<ChangeStateSignal>().To<Modules.Lobby.Commands.SetMatchTypeCommand>().To<Analytics.Commands.TrainingModeCommand>()
-                .To<Modules.Lobby.Commands.Snooker.TryShowingCongratulationsWindowCommand>();
+            this.injectionBinder.Bind<GuestLoginService>().ToSingleton();
+            this.injectionBinder.Bind<FacebookLoginService>().ToSingleton();
+            this.injectionBinder.Bind<GooglePlusLoginService>().ToSingleton();
+            this.commandBinder.Bind<SgsLoginViaGuestRequestedSignal>();
+            this.commandBinder.Bind<SgsLoginViaFacebookRequestedSignal>();
+            this.commandBinder.Bind<SgsLoginViaGooglePlusRequestedSignal>();
+            this.commandBinder.Bind<LoginStatusSignal>();
+            this.injectionBinder.GetInstance<SgsLoginViaGuestRequestedSignal>().AddListener(
+                () => this.injectionBinder.GetInstance<GuestLoginService>().Login());
+            this.injectionBinder.GetInstance<SgsLoginViaFacebookRequestedSignal>().AddListener(
+                () => this.injectionBinder.GetInstance<FacebookLoginService>().Login());
+            this.injectionBinder.GetInstance<SgsLoginViaGooglePlusRequestedSignal>().AddListener(
+                () => this.injectionBinder.GetInstance<GooglePlusLoginService>().Login());
+            this.injectionBinder.GetInstance<LoginStatusSignal>().AddListener(
+                (status, type) => this.injectionBinder.GetInstance<AnalyticsService>().SendEvent(
+                    this.injectionBinder.GetInstance<AnalyticsEvents>().PrepareLoginStatus(status, type)));
+            this.commandBinder.Bind<StartSessionSignal>().To<StartSessionCommand>();
+            this.commandBinder.Bind<TournamentProgressSignal>().To<TournamentProgressCommand>();
+            this.commandBinder.Bind<ChangeStateSignal>().To<SetMatchTypeCommand>().To<TrainingModeCommand>()
+                .To<TryShowingCongratulationsWindowCommand>();
         }
 
         private void mapBonusBindings()
         {
             this.commandBinder.Bind<ShowWarmupBonusSignal>().To<ShowWarmupBonusCommand>();
             this.commandBinder.Bind<OnWarmupBonusGrantedSignal>().To<ShowWarmupBonusCommand>();
-            this.commandBinder.Bind<ShowFacebookAwardWindowSignal>().To<Modules.Lobby.Commands.ShowFacebookAwardWindowCommand>();
-            this.commandBinder.Bind<OnGetProgressiveBonusSignal>().To<Modules.DailyBonus.Commands.OnGetProgressiveBonusCommand>();
-            this.commandBinder.Bind<OnCollectProgressiveBonusSignal>().To<Modules.DailyBonus.Commands.ParseProgressiveBonusCollectedResponse>();
-            this.commandBinder.Bind<CollectProgressiveBonusSignal>().To<Modules.DailyBonus.Commands.CollectProgressiveBonusCommand>();
-            this.commandBinder.Bind<GameConfigResultSignal>().To<Modules.DailyBonus.Commands.ParseDailyBonusCommand>();
-            this.commandBinder.Bind<ShowDailyBonusTicketScreenSignal>().To<Modules.DailyBonus.Commands.ShowDailyBonusTicketScreenCommand>();
-            this.commandBinder.Bind<ShowDailyBonusSuitcaseScreenSignal>().To<Modules.DailyBonus.Commands.ShowDailyBonusSuitcaseScreenCommand>();
+            this.commandBinder.Bind<ShowFacebookAwardWindowSignal>().To<ShowFacebookAwardWindowCommand>();
+            this.commandBinder.Bind<OnGetProgressiveBonusSignal>().To<OnGetProgressiveBonusCommand>();
+            this.commandBinder.Bind<OnCollectProgressiveBonusSignal>().To<ParseProgressiveBonusCollectedResponse>();
+            this.commandBinder.Bind<CollectProgressiveBonusSignal>().To<CollectProgressiveBonusCommand>();
+            this.commandBinder.Bind<GameConfigResultSignal>().To<ParseDailyBonusCommand>();
+            this.commandBinder.Bind<ShowDailyBonusTicketScreenSignal>().To<ShowDailyBonusTicketScreenCommand>();
+            this.commandBinder.Bind<ShowDailyBonusSuitcaseScreenSignal>().To<ShowDailyBonusSuitcaseScreenCommand>();
             this.commandBinder.Bind<ClaimBonusCoinsClickedSignal>();
             this.commandBinder.Bind<BonusCoinsClaimResponseSignal>();
             this.commandBinder.Bind<CollectWarmupBonusSignal>();
             this.commandBinder.Bind<CollectFacebookAwardBonusSignal>();
-            this.injectionBinder.GetInstance<ClaimBonusCoinsClickedSignal>().AddListener(() => this.injectionBinder.GetInstance<Services.BonusService>().ClaimCoins());
+            this.injectionBinder.GetInstance<ClaimBonusCoinsClickedSignal>().AddListener(() => this.injectionBinder.GetInstance<BonusService>().ClaimCoins());
             this.injectionBinder.GetInstance<BonusCoinsClaimResponseSignal>().AddListener(reply => this.injectionBinder.GetInstance<GamechipsBonusClaimedSignal>().Dispatch());
-            this.injectionBinder.GetInstance<CollectWarmupBonusSignal>().AddListener(() => this.injectionBinder.GetInstance<Services.BonusService>().ClaimWarmupBonus());
-            this.injectionBinder.GetInstance<CollectFacebookAwardBonusSignal>().AddListener(() => this.injectionBinder.GetInstance<Services.BonusService>().ClaimMobileMigrationReward());
+            this.injectionBinder.GetInstance<CollectWarmupBonusSignal>().AddListener(() => this.injectionBinder.GetInstance<BonusService>().ClaimWarmupBonus());
+            this.injectionBinder.GetInstance<CollectFacebookAwardBonusSignal>().AddListener(() => this.injectionBinder.GetInstance<BonusService>().ClaimMobileMigrationReward());
         }
 
         private void mapScratchNotificationBindings()
         {
-            this.injectionBinder.Bind<Modules.DeviceNotifications.LocalNotifications.ILocalNotificationService>().To<Modules.DeviceNotifications.LocalNotifications.LocalNotificationService>().ToSingleton();
-            this.commandBinder.Bind<OpenFeedbackWindowSignal>().To<Modules.FeedbackWindow.OpenFeedbackWindowCommand>();
-            this.commandBinder.Bind<SendFeedbackEmailSignal>().To<Modules.FeedbackWindow.SendFeedbackEmailCommand>();
+            this.injectionBinder.Bind<ILocalNotificationService>().To<LocalNotificationService>().ToSingleton();
+            this.commandBinder.Bind<OpenFeedbackWindowSignal>().To<OpenFeedbackWindowCommand>();
+            this.commandBinder.Bind<SendFeedbackEmailSignal>().To<SendFeedbackEmailCommand>();
         }
 
         private void mapLobbyBindings()
         {
-            this.commandBinder.Bind<TryReconnectToTableSignal>().To<Modules.Lobby.Commands.TryReconnectToTableCommand>();
-            this.commandBinder.Bind<ShowReconnectWindowSignal>().To<Modules.Lobby.Commands.TryReconnectWindowCommand>();
-            this.commandBinder.Bind<ReconnectingToTableSignal>().To<Modules.Lobby.Commands.ReconnectingToTableCommand>();
-            this.commandBinder.Bind<Modules.PlayerProfile.OpenPlayerProfileSignal>().To<Modules.PlayerProfile.OpenPlayerProfileCommand>();
+            this.commandBinder.Bind<TryReconnectToTableSignal>().To<TryReconnectToTableCommand>();
+            this.commandBinder.Bind<ShowReconnectWindowSignal>().To<TryReconnectWindowCommand>();
+            this.commandBinder.Bind<ReconnectingToTableSignal>().To<ReconnectingToTableCommand>();
+            this.commandBinder.Bind<OpenPlayerProfileSignal>().To<OpenPlayerProfileCommand>();
             this.commandBinder.Bind<OnGetPlayerProfileSignal>();
-            this.commandBinder.Bind<Modules.PlayerProfile.LoadedPlayerProfileSignal>();
-            var loadedProfile = this.injectionBinder.GetInstance<Modules.PlayerProfile.LoadedPlayerProfileSignal>();
+            this.commandBinder.Bind<LoadedPlayerProfileSignal>();
+            var loadedProfile = this.injectionBinder.GetInstance<LoadedPlayerProfileSignal>();
             this.injectionBinder.GetInstance<OnGetPlayerProfileSignal>().AddListener(
-                reply => loadedProfile.Dispatch(new Modules.PlayerProfile.PlayerProfileModel(new JSON(reply))));
+                reply => loadedProfile.Dispatch(new PlayerProfileModel(new JSON(reply))));
         }
 
         private void mapTableBindings()
         {
-            this.injectionBinder.Bind<Assets.Scripts.Billiards.Modules.Tutorial.ITableTutorialModel>()
-                .To<Assets.Scripts.Billiards.Modules.Tutorial.TableTutorialModel>().ToSingleton();
+            this.injectionBinder.Bind<ITableTutorialModel>()
+                .To<TableTutorialModel>().ToSingleton();
         }
     }
 }
