@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Assets.Scripts.Billiards.App.Components;
 using Assets.Scripts.Billiards.App.Models;
 using Assets.Scripts.Billiards.App.Models.PlayerModels;
@@ -18,30 +17,13 @@ using Gamedesire.SGS;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Billiards.Tests.TestApp;
 using Object = UnityEngine.Object;
 
 namespace Billiards.Tests
 {
     public class BonusTests
     {
-        private static T Set<T>(T target, string name, object value)
-        {
-            var t = target.GetType();
-            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) == null)
-                t = t.BaseType;
-            t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(target, value);
-            return target;
-        }
-
-        private static GameObject Ui(GameObject parent, params Type[] types)
-        {
-            var go = new GameObject("ui");
-            go.transform.SetParent(parent.transform);
-            foreach (var type in types)
-                go.AddComponent(type);
-            return go;
-        }
-
         private static Text Label(GameObject parent)
         {
             return Ui(parent, typeof(Text), typeof(VocabularyTextSetter)).GetComponent<Text>();
@@ -55,14 +37,8 @@ namespace Billiards.Tests
         private static TestApp Start()
         {
             var app = TestApp.Start();
-            app.Get<IMessageHandler>().Connect("127.0.0.1", "8080", 7, "sid");
+            app.Connect();
             return app;
-        }
-
-        private static void Reply(TestApp app, string id, string data)
-        {
-            SocialClientWrapper.Instances[0].QueueMessage(id, data);
-            app.Get<IMessageHandler>().PollMessages();
         }
 
         private static string Week(int activeDay)
@@ -98,7 +74,7 @@ namespace Billiards.Tests
         private static TestApp StartWithWeek(int activeDay)
         {
             var app = Start();
-            Reply(app, "get_progressive_bonus", Week(activeDay));
+            app.Reply("get_progressive_bonus", Week(activeDay));
             app.Get<FeaturesAvailabilityModel>().AvailableFeatures.Add(FeatureType.PROGRESSIVE_BONUS);
             return app;
         }
@@ -133,7 +109,7 @@ namespace Billiards.Tests
             button.OnClick();
             Assert.Equal("collect_coins_bounus", LastSent);
             gameplay.CoinBonusTimeRemaining = 100;
-            Reply(app, "collect_coins_bounus", "{}");
+            app.Reply("collect_coins_bounus", "{}");
             app.Seconds(1.1f);
 
             Assert.Equal(0f, bar.fillAmount);
@@ -149,7 +125,7 @@ namespace Billiards.Tests
             var flights = 0;
             app.Get<GamechipsBonusAnimationSignal>().AddListener(vo => flights++);
             var windows = app.Get<WindowManagerModel>();
-            Reply(app, "bonus_warmup_granted", "{}");
+            app.Reply("bonus_warmup_granted", "{}");
             app.Frames(1);
             var window = windows.TopWindowGetComponent<BonusWindowController>();
             Assert.Equal("Warm-up bonus", window.GetComponentInChildren<Text>().text);
@@ -250,11 +226,11 @@ namespace Billiards.Tests
             var app = StartWithWeek(0);
             var rewards = 0;
             app.Get<ProgressiveBonusCollectedSignal>().AddListener(r => rewards++);
-            Reply(app, "collect_progressive_bonus", "{\"status\":\"ERROR\"}");
+            app.Reply("collect_progressive_bonus", "{\"status\":\"ERROR\"}");
             Assert.False(app.Get<DailyBonusModel>().HasBonusToCollect);
 
-            Reply(app, "get_progressive_bonus", Week(0));
-            Reply(app, "get_progressive_bonus", "{\"error\":\"expired\"}");
+            app.Reply("get_progressive_bonus", Week(0));
+            app.Reply("get_progressive_bonus", "{\"error\":\"expired\"}");
             Assert.False(app.Get<DailyBonusModel>().HasBonusToCollect);
             Assert.Equal(0, rewards);
         }
@@ -263,7 +239,7 @@ namespace Billiards.Tests
         public void SecondReplyReplacesTheWeek()
         {
             var app = StartWithWeek(0);
-            Reply(app, "get_progressive_bonus", Week(1));
+            app.Reply("get_progressive_bonus", Week(1));
 
             Assert.Equal(2, app.Get<DailyBonusModel>().DailyBonusDays.Count);
             Assert.Equal(DailyBonusDayType.SPECIAL, app.Get<DailyBonusModel>().TodayReward.Type);
@@ -320,7 +296,7 @@ namespace Billiards.Tests
 
             app.Get<BeginCollectDailyBonusSignal>().Dispatch();
             Assert.Equal("collect_progressive_bonus", LastSent);
-            Reply(app, "collect_progressive_bonus", "{\"status\":\"OK\",\"awarded_bonuses\":[{\"item\":\"coins\",\"quantity\":100}]}");
+            app.Reply("collect_progressive_bonus", "{\"status\":\"OK\",\"awarded_bonuses\":[{\"item\":\"coins\",\"quantity\":100}]}");
             Assert.Equal(DailyBonusRewardItemType.COINS, rewards.Single().Item);
             Assert.Equal(100, rewards.Single().Quantity);
             app.Seconds(0.6f);
@@ -367,7 +343,7 @@ namespace Billiards.Tests
 
             windows.TopWindowGetComponent<Transform>().GetComponentInChildren<SuitcaseController>().OnClick();
             Assert.Equal("collect_progressive_bonus", LastSent);
-            Reply(app, "collect_progressive_bonus", "{\"status\":\"OK\",\"awarded_bonuses\":[{\"item\":\"coins\",\"quantity\":100},{\"item\":\"scratch_cards\",\"quantity\":2}]}");
+            app.Reply("collect_progressive_bonus", "{\"status\":\"OK\",\"awarded_bonuses\":[{\"item\":\"coins\",\"quantity\":100},{\"item\":\"scratch_cards\",\"quantity\":2}]}");
             app.Frames(1);
             Assert.Equal(new[] { "x1,000" }, Object.FindObjectsOfType<SuitcaseRewardController>().Select(r => r.GetComponentInChildren<Text>().text));
             Assert.False(windows.TopWindowGetComponent<Transform>().GetComponentInChildren<Button>().enabled);

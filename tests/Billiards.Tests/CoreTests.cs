@@ -19,32 +19,12 @@ using strange.extensions.injector.api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Billiards.Tests.TestApp;
 
 namespace Billiards.Tests
 {
     public class CoreTests
     {
-        private static void Set(object target, string name, object value)
-        {
-            for (var t = target.GetType(); ; t = t.BaseType)
-            {
-                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null)
-                {
-                    f.SetValue(target, value ?? System.Array.CreateInstance(f.FieldType.GetElementType(), 0));
-                    return;
-                }
-            }
-        }
-
-        private static GameObject Prefab(string path, params System.Type[] components)
-        {
-            var prefab = Resources.Load<GameObject>(path);
-            foreach (var type in components)
-                prefab.AddComponent(type);
-            return prefab;
-        }
-
         private static void Show(TestApp app, GameObject go, bool fullScreen, Window type, bool destroyable = false)
         {
             app.Get<ShowWindowSignal>().Dispatch(new WindowContentVO(go, fullScreen, type, destroyable));
@@ -135,8 +115,8 @@ namespace Billiards.Tests
             var scene = new GameObject("scene", typeof(RectTransform));
             ((RectTransform)scene.transform).sizeDelta = new Vector2(800, 600);
             var animation = scene.AddComponent<AnimationBetweenScene>();
-            Set(animation, "nonUIElements", null);
-            Set(animation, "Cameras", null);
+            Set(animation, "nonUIElements", System.Array.CreateInstance(typeof(AnimationBetweenScene).Assembly.GetType("Assets.Scripts.Billiards.App.SceneAnimationManager.NonUiAnimatableContent"), 0));
+            Set(animation, "Cameras", new Camera[0]);
             Set(animation, "RectTransforms", new[] { scene.AddComponent<GetContent>() });
             scene.AddComponent<ChangeContentController>();
             return scene;

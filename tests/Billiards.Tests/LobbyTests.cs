@@ -34,56 +34,13 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Billiards.Tests.TestApp;
 using Object = UnityEngine.Object;
 
 namespace Billiards.Tests
 {
     public class LobbyTests
     {
-        private static T Set<T>(T target, string name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-            return target;
-        }
-
-        private static GameObject Ui(Transform parent, params Type[] types)
-        {
-            return Ui("ui", parent, types);
-        }
-
-        private static GameObject Ui(string name, Transform parent, params Type[] types)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent);
-            foreach (var type in types)
-                go.AddComponent(type);
-            return go;
-        }
-
-        private static GameObject Prefab(string path, params Type[] types)
-        {
-            return Prefab((GameObject)Resources.Load(path), types);
-        }
-
-        private static GameObject Prefab(GameObject prefab, params Type[] types)
-        {
-            foreach (var type in types)
-                prefab.AddComponent(type);
-            return prefab;
-        }
-
-        private static IMessageHandler Connect(TestApp app)
-        {
-            var handler = app.Get<IMessageHandler>();
-            handler.Connect("127.0.0.1", "8080", 7, "sid");
-            return handler;
-        }
-
-        private static string[] Sent(int skip)
-        {
-            return SocialClientWrapper.Instances[0].SentMessages.Skip(skip).Select(m => m.MessageId + " " + m.Data).ToArray();
-        }
-
         private static InOutAnimation Slide(float x)
         {
             var go = new GameObject("slide", typeof(RectTransform));
@@ -225,7 +182,7 @@ namespace Billiards.Tests
         public void ReconnectAsksThenConnectsAndFillsTheOpponentFromTheProfileReply()
         {
             var app = StartReconnect(false);
-            var handler = Connect(app);
+            var handler = app.Connect();
             var frame = Prefab("Prefabs/Windows/ModalWindow", typeof(RectTransform), typeof(ModalWindowController));
             Set(frame.GetComponent<ModalWindowController>(), "DialogueWindow", frame.transform);
             Set(app.Get<ModalWindowConstructor>(), "ModalWindowPrefab", frame.transform);
@@ -274,7 +231,7 @@ namespace Billiards.Tests
         public void PlayerProfileOpensForTheUserAndTabAndSwipesTheGame()
         {
             var app = TestApp.Start();
-            var handler = Connect(app);
+            var handler = app.Connect();
             app.Get<PlayerGamestateModel>().PlayerSocialModel.ID = 1;
             var prefab = Prefab("Prefabs/PlayerProfile/PlayerProfile");
             var swipeGo = Ui(prefab.transform, typeof(RectTransform));

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Assets.Scripts.Billiards.App.Components;
 using Assets.Scripts.Billiards.App.Models;
 using Assets.Scripts.Billiards.App.Models.PlayerModels;
@@ -21,29 +20,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using UTNotifications;
 using Xunit;
+using static Billiards.Tests.TestApp;
 
 namespace Billiards.Tests
 {
     public class ScratchNotificationFeedbackTests
     {
-        private static T Set<T>(T target, string name, object value)
-        {
-            var t = target.GetType();
-            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) == null)
-                t = t.BaseType;
-            t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(target, value);
-            return target;
-        }
-
-        private static GameObject Ui(GameObject parent, params Type[] types)
-        {
-            var go = new GameObject("ui");
-            go.transform.SetParent(parent.transform);
-            foreach (var type in types)
-                go.AddComponent(type);
-            return go;
-        }
-
         private static T Labelled<T>(GameObject parent) where T : Component
         {
             var go = Ui(parent, typeof(Text), typeof(T));

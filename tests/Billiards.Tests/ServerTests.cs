@@ -19,34 +19,12 @@ using Gamedesire.SGS.Applogic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Billiards.Tests.TestApp;
 
 namespace Billiards.Tests
 {
     public class ServerTests
     {
-        private static SocialClientWrapper Sgs
-        {
-            get { return SocialClientWrapper.Instances[0]; }
-        }
-
-        private static IMessageHandler Connect(TestApp app)
-        {
-            var handler = app.Get<IMessageHandler>();
-            handler.Connect("127.0.0.1", "8080", 7, "sid");
-            return handler;
-        }
-
-        private static void Reply(IMessageHandler handler, string id, string data)
-        {
-            Sgs.QueueMessage(id, data);
-            handler.PollMessages();
-        }
-
-        private static string[] SentSince(int count)
-        {
-            return Sgs.SentMessages.Skip(count).Select(m => m.MessageId + " " + m.Data).ToArray();
-        }
-
         [Fact]
         public void ConnectRoutesARegisteredReplyAndDisconnects()
         {
@@ -56,8 +34,8 @@ namespace Billiards.Tests
             app.Get<SGSConnectedSignal>().AddListener((s, e) => connected++);
             app.Get<OnLoadConfigMessageSignal>().AddListener(d => config = d);
 
-            var handler = Connect(app);
-            Sgs.QueueMessage("load_config", "{\"a\":1}");
+            var handler = app.Connect();
+            app.Sgs.QueueMessage("load_config", "{\"a\":1}");
             Assert.True(handler.AreRemainingMessagesInQueue());
             handler.PollMessages();
 
@@ -75,12 +53,12 @@ namespace Billiards.Tests
             var app = TestApp.Start();
             var calls = 0;
             app.Get<OnLoadGamestateMessageSignal>().AddListener(d => calls++);
-            var handler = Connect(app);
+            var handler = app.Connect();
 
-            Reply(handler, "no_such_message", "{}");
-            Reply(handler, "game_state_load", "{}");
+            app.Reply("no_such_message", "{}");
+            app.Reply("game_state_load", "{}");
             handler.RemoveMessageHandler("game_state_load");
-            Reply(handler, "game_state_load", "{}");
+            app.Reply("game_state_load", "{}");
 
             Assert.Equal(1, calls);
             Assert.False(handler.AreRemainingMessagesInQueue());
@@ -92,7 +70,7 @@ namespace Billiards.Tests
             var app = TestApp.Start();
             app.Get<ConfigModel>().AffiliateId = "12";
             var player = app.Get<IPlayerService>();
-            var before = Sgs.SentMessages.Count;
+            var before = app.Sgs.SentMessages.Count;
 
             player.LoadConfig();
             player.LoadGamestate();
@@ -121,14 +99,15 @@ namespace Billiards.Tests
                 "get_friends_total_winnings {\"game_id\":\"pool_8\"}",
                 "get_progressive_bonus ",
                 "collect_progressive_bonus ",
-            }, SentSince(before));
+            }, Sent(before));
         }
 
         [Fact]
         public void GamesInfoReplyFeedsThePlayersOnlineCounts()
         {
             var app = TestApp.Start();
-            Reply(Connect(app), "get_current_games_info",
+            app.Connect();
+            app.Reply("get_current_games_info",
                 "{\"pool8\":{\"1\":3,\"2\":4},\"pool8uk\":{},\"snooker\":{\"1\":5},\"pool9\":{},"
                 + "\"tournaments\":{\"cup\":{\"pool8\":{\"1\":2},\"pool8uk\":{},\"snooker\":{}}}}");
             var all = new GameObject("all", typeof(Text), typeof(VocabularyTextSetter)).AddComponent<GameModePlayersOnlineUpdater>();
@@ -156,17 +135,18 @@ namespace Billiards.Tests
             app.Get<AppStateModel>().CurrentStake = 3;
             string ended = null;
             app.Get<OnGameEndedSignal>().AddListener(d => ended = d);
-            var before = Sgs.SentMessages.Count;
+            var before = app.Sgs.SentMessages.Count;
 
             app.Get<IFindGameService>().FindGame("pool8");
             app.Get<IFindGameService>().FindGameExit();
-            Reply(Connect(app), "game_ended", "{\"winner\":1}");
+            app.Connect();
+            app.Reply("game_ended", "{\"winner\":1}");
 
             Assert.Equal(new[]
             {
                 "find_game {\"game_id\":\"pool8\",\"table_id\":3,\"img_url\":\"a.png\",\"user_name\":\"Ann\",\"country\":\"PL\",\"keep_alive\":true}",
                 "find_game_exit ",
-            }, SentSince(before));
+            }, Sent(before));
             Assert.Equal("{\"winner\":1}", ended);
         }
 
@@ -176,11 +156,11 @@ namespace Billiards.Tests
             var app = TestApp.Start();
             var found = 0;
             app.Get<OnFindGameMessageSignal>().AddListener(d => found++);
-            var handler = Connect(app);
+            var handler = app.Connect();
 
-            Reply(handler, "find_game", "{}");
+            app.Reply("find_game", "{}");
             app.Get<LobbyCloseSignal>().Dispatch();
-            Reply(handler, "find_game", "{}");
+            app.Reply("find_game", "{}");
 
             Assert.Equal(1, found);
         }
@@ -205,7 +185,7 @@ namespace Billiards.Tests
             string challenged = null;
             app.Get<OnChallengeMessageSignal>().AddListener(d => challenged = d);
             var challenge = ChallengeButton(app, 9);
-            var before = Sgs.SentMessages.Count;
+            var before = app.Sgs.SentMessages.Count;
 
             challenge.OnClick();
             Assert.False(challenge.button.interactable);
@@ -215,14 +195,15 @@ namespace Billiards.Tests
             Assert.Equal("IDS_CHALLENGE", challenge.buttonText.IDS);
             app.Get<IFriendChallengeService>().SendChallengeAcceptation(4, GameTypes.Billiard8);
             app.Get<IFriendChallengeService>().SendChallengeCancelation(4, GameTypes.Billiard9);
-            Reply(Connect(app), "challenge", "{\"oponent_id\":4}");
+            app.Connect();
+            app.Reply("challenge", "{\"oponent_id\":4}");
 
             Assert.Equal(new[]
             {
                 "invite_oponent {\"game_id\":\"snooker\",\"oponent_id\":9,\"opponent_uid\":\"f9\",\"opponent_img_url\":\"b.png\",\"opponent_name\":\"Bob\"}",
                 "accept_invite {\"game_id\":\"pool8\",\"oponent_id\":4}",
                 "cancel_invite {\"game_id\":\"pool9\",\"oponent_id\":4}",
-            }, SentSince(before));
+            }, Sent(before));
             Assert.Equal("{\"oponent_id\":4}", challenged);
         }
 
@@ -242,7 +223,7 @@ namespace Billiards.Tests
             var app = TestApp.Start();
             app.Get<Assets.Scripts.Billiards.Modules.Scratch.ScratchModel>().Version = 2;
             var items = app.Get<IItemService>();
-            var before = Sgs.SentMessages.Count;
+            var before = app.Sgs.SentMessages.Count;
 
             app.Get<IVirtualPaymentService>().BuyItem("scratch_5", PurchasePlaces.Quick_Offer);
             app.Get<IVirtualPaymentService>().BuyCue("cue_3", PurchasePlaces.Shop);
@@ -263,7 +244,7 @@ namespace Billiards.Tests
                 "scratch_card_charged ",
                 "award_scratch_card_prize ",
                 "rematch {}",
-            }, SentSince(before));
+            }, Sent(before));
         }
     }
 }

@@ -28,25 +28,12 @@ using strange.extensions.signal.impl;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Billiards.Tests.TestApp;
 
 namespace Billiards.Tests
 {
     public class TableTutorialTests
     {
-        private static T Set<T>(T target, string name, object value)
-        {
-            for (var t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null)
-                {
-                    f.SetValue(target, value);
-                    return target;
-                }
-            }
-            throw new MissingFieldException(name);
-        }
-
         private static T Child<T>(GameObject parent, string name) where T : Component
         {
             var go = new GameObject(name, typeof(RectTransform));
