@@ -312,7 +312,7 @@ namespace Billiards.Tests
             TicketScreenPrefab();
             app.Get<ShowDailyBonusTicketScreenSignal>().Dispatch();
             app.Frames(1);
-            var sent = SocialClientWrapper.Instances[0].SentMessages.Count;
+            var sent = app.Sgs.SentMessages.Count;
 
             app.Get<BeginCollectDailyBonusSignal>().Dispatch();
             app.Seconds(0.4f);
@@ -320,7 +320,7 @@ namespace Billiards.Tests
             var windows = app.Get<WindowManagerModel>();
             Assert.Equal(2, windows.Count);
             Assert.StartsWith("Prefabs/DailyBonus/DailyBonusSuitcaseScreen", windows.TopWindowGetComponent<Transform>().name);
-            Assert.Equal(sent, SocialClientWrapper.Instances[0].SentMessages.Count);
+            Assert.Equal(sent, app.Sgs.SentMessages.Count);
         }
 
         [Fact]

@@ -28,7 +28,6 @@ using Assets.Scripts.Billiards.Modules.Preloader;
 using Assets.Scripts.Billiards.Modules.Preloader.Tasks;
 using Assets.Scripts.Billiards.Modules.Settings;
 using Assets.Scripts.Common.Helpers;
-using Gamedesire.SGS;
 using strange.extensions.injector.api;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -182,7 +181,7 @@ namespace Billiards.Tests
         public void ReconnectAsksThenConnectsAndFillsTheOpponentFromTheProfileReply()
         {
             var app = StartReconnect(false);
-            var handler = app.Connect();
+            app.Connect();
             var frame = Prefab("Prefabs/Windows/ModalWindow", typeof(RectTransform), typeof(ModalWindowController));
             Set(frame.GetComponent<ModalWindowController>(), "DialogueWindow", frame.transform);
             Set(app.Get<ModalWindowConstructor>(), "ModalWindowPrefab", frame.transform);
@@ -199,10 +198,9 @@ namespace Billiards.Tests
             app.Frames(2);
             Assert.Equal(Window.MODAL, app.Get<WindowManagerModel>().CurrentActiveWindow());
             Object.FindObjectsOfType<ModalDialogWindowButtonController>().Single(b => !b.GetComponent<CloseOnClick>()).Button.onClick.Invoke();
-            var sent = SocialClientWrapper.Instances[0].SentMessages.Count;
+            var sent = app.Sgs.SentMessages.Count;
             app.Seconds(2.1f);
-            SocialClientWrapper.Instances[0].QueueMessage("get_player_profile", "{\"user_id\":9,\"nick\":\"Ann\",\"country\":\"pl\",\"games\":{\"snooker\":{\"xp\":120}}}");
-            handler.PollMessages();
+            app.Reply("get_player_profile", "{\"user_id\":9,\"nick\":\"Ann\",\"country\":\"pl\",\"games\":{\"snooker\":{\"xp\":120}}}");
 
             var table = app.Get<TableConnectionModel>();
             Assert.Equal(Window.NONE, app.Get<WindowManagerModel>().CurrentActiveWindow());
@@ -231,7 +229,7 @@ namespace Billiards.Tests
         public void PlayerProfileOpensForTheUserAndTabAndSwipesTheGame()
         {
             var app = TestApp.Start();
-            var handler = app.Connect();
+            app.Connect();
             app.Get<PlayerGamestateModel>().PlayerSocialModel.ID = 1;
             var prefab = Prefab("Prefabs/PlayerProfile/PlayerProfile");
             var swipeGo = Ui(prefab.transform, typeof(RectTransform));
@@ -250,7 +248,7 @@ namespace Billiards.Tests
             var profile = app.Context.injectionBinder.GetInstance<GameObject>("PlayerProfile");
             Assert.False(profile.activeSelf);
 
-            var sent = SocialClientWrapper.Instances[0].SentMessages.Count;
+            var sent = app.Sgs.SentMessages.Count;
             app.Get<OpenPlayerProfileSignal>().Dispatch(9, PROFIL_TAB_TYPE.Achievements);
             app.Frames(1);
             Assert.Equal(Window.PLAYER_PROFILE, app.Get<WindowManagerModel>().CurrentActiveWindow());
@@ -268,8 +266,7 @@ namespace Billiards.Tests
             pointer.position = new Vector2(200, 0);
             profileSwipe.OnDrag(pointer);
             profileSwipe.OnPointerUp(pointer);
-            SocialClientWrapper.Instances[0].QueueMessage("get_player_profile", "{\"user_id\":9,\"nick\":\"Ann\",\"country\":\"pl\",\"games\":{}}");
-            handler.PollMessages();
+            app.Reply("get_player_profile", "{\"user_id\":9,\"nick\":\"Ann\",\"country\":\"pl\",\"games\":{}}");
 
             Assert.Equal(GameTypes.Billiard8UK, game);
             Assert.True(profile.transform.Find("body").gameObject.activeSelf);

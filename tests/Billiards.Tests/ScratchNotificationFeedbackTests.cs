@@ -15,7 +15,6 @@ using Assets.Scripts.Billiards.Modules.Scratch;
 using Assets.Scripts.Billiards.Modules.Shop;
 using Assets.Scripts.Billiards.Modules.Shop.TopBar.Counters;
 using Assets.Scripts.Common.Helpers;
-using Gamedesire.SGS;
 using UnityEngine;
 using UnityEngine.UI;
 using UTNotifications;
@@ -63,7 +62,7 @@ namespace Billiards.Tests
             test.OnClick();
 
             Assert.Equal(Window.SHOP, app.Get<WindowManagerModel>().CurrentActiveWindow());
-            var sent = SocialClientWrapper.Instances[0].SentMessages.Last();
+            var sent = app.Sgs.SentMessages.Last();
             Assert.Equal("get_scratch_card", sent.MessageId);
             Assert.Equal("{\"version\":3}", sent.Data);
         }
