@@ -8,12 +8,12 @@ namespace DG.Tweening
     {
         public static Tweener DOFade(this Graphic target, float endValue, float duration)
         {
-            return ShortcutExtensions.To(() => target.color, c => target.color = c, ShortcutExtensions.Alpha(target.color, endValue), duration, (a, b, p) => ShortcutExtensions.Alpha(a, DOTween.Lerp(a.a, b.a, p)), target);
+            return DOTween.ToAlpha(() => target.color, c => target.color = c, endValue, duration).SetTarget(target);
         }
 
         public static Tweener DOColor(this Graphic target, Color endValue, float duration)
         {
-            return ShortcutExtensions.To(() => target.color, c => target.color = c, endValue, duration, DOTween.Lerp, target);
+            return Tweener.Make(() => target.color, c => target.color = c, endValue, duration, DOTween.Lerp, target);
         }
     }
 }
