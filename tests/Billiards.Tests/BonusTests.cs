@@ -101,6 +101,8 @@ namespace Billiards.Tests
             app.Frames(1);
             Assert.Equal("01:05", text.text);
             Assert.Equal(0.35f, bar.fillAmount, 3);
+            app.Seconds(3.5f);
+            Assert.Equal("01:02", text.text);
 
             gameplay.CoinBonusTimeRemaining = 0;
             app.Seconds(1.1f);
@@ -108,12 +110,14 @@ namespace Billiards.Tests
             Assert.Equal("COLLECT COINS", text.text);
             button.OnClick();
             Assert.Equal("collect_coins_bounus", LastSent);
-            gameplay.CoinBonusTimeRemaining = 100;
             app.Reply("collect_coins_bounus", "{}");
             app.Seconds(1.1f);
 
             Assert.Equal(0f, bar.fillAmount);
             Assert.Equal(4, coins.bonusItemsCount);
+            app.Seconds(1.5f);
+            Assert.False(go.GetComponent<Button>().interactable);
+            Assert.Equal("01:38", text.text);
         }
 
         [Fact]
@@ -216,7 +220,7 @@ namespace Billiards.Tests
             var reward = model.TodayReward.Rewards[DailyBonusRewardTypes.RANDOM][0];
             Assert.Equal(2, reward.Quantity);
             Assert.Equal(DailyBonusRewardItemType.SCRATCHES, reward.Item);
-            app.Get<GameConfigResultSignal>().Dispatch(new JSON("{\"progressive_bonus\":{\"bonus_interval_duration\":3600}}"));
+            app.Reply("load_config", "{\"progressive_bonus\":{\"bonus_interval_duration\":3600}}");
             Assert.Equal(3600, model.BonusIntervalDuration);
         }
 

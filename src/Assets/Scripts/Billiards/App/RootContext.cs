@@ -9,6 +9,8 @@ namespace Assets.Scripts.Billiards.App
     using Assets.Scripts.Billiards.App.Analytics.Service;
     using Assets.Scripts.Billiards.App.Analytics.Signals;
     using Assets.Scripts.Billiards.App.ModalWindowsManager;
+    using Assets.Scripts.Billiards.App.Models;
+    using Assets.Scripts.Billiards.App.Models.PlayerModels;
     using Assets.Scripts.Billiards.App.Services;
     using Assets.Scripts.Billiards.App.Services.FindGame;
     using Assets.Scripts.Billiards.App.Services.FriendChallenge;
@@ -156,6 +158,9 @@ namespace Assets.Scripts.Billiards.App
             this.commandBinder.Bind<OnCollectProgressiveBonusSignal>().To<ParseProgressiveBonusCollectedResponse>();
             this.commandBinder.Bind<CollectProgressiveBonusSignal>().To<CollectProgressiveBonusCommand>();
             this.commandBinder.Bind<GameConfigResultSignal>().To<ParseDailyBonusCommand>();
+            this.commandBinder.Bind<OnLoadConfigMessageSignal>();
+            this.injectionBinder.GetInstance<OnLoadConfigMessageSignal>().AddListener(
+                reply => this.injectionBinder.GetInstance<GameConfigResultSignal>().Dispatch(new JSON(reply)));
             this.commandBinder.Bind<ShowDailyBonusTicketScreenSignal>().To<ShowDailyBonusTicketScreenCommand>();
             this.commandBinder.Bind<ShowDailyBonusSuitcaseScreenSignal>().To<ShowDailyBonusSuitcaseScreenCommand>();
             this.commandBinder.Bind<ClaimBonusCoinsClickedSignal>();
@@ -163,7 +168,12 @@ namespace Assets.Scripts.Billiards.App
             this.commandBinder.Bind<CollectWarmupBonusSignal>();
             this.commandBinder.Bind<CollectFacebookAwardBonusSignal>();
             this.injectionBinder.GetInstance<ClaimBonusCoinsClickedSignal>().AddListener(() => this.injectionBinder.GetInstance<BonusService>().ClaimCoins());
-            this.injectionBinder.GetInstance<BonusCoinsClaimResponseSignal>().AddListener(reply => this.injectionBinder.GetInstance<GamechipsBonusClaimedSignal>().Dispatch());
+            this.injectionBinder.GetInstance<BonusCoinsClaimResponseSignal>().AddListener(reply =>
+            {
+                this.injectionBinder.GetInstance<PlayerGamestateModel>().PlayerGameplayModel.CoinBonusTimeRemaining =
+                    this.injectionBinder.GetInstance<BonusConfigModel>().CoinsBonusDelay;
+                this.injectionBinder.GetInstance<GamechipsBonusClaimedSignal>().Dispatch();
+            });
             this.injectionBinder.GetInstance<CollectWarmupBonusSignal>().AddListener(() => this.injectionBinder.GetInstance<BonusService>().ClaimWarmupBonus());
             this.injectionBinder.GetInstance<CollectFacebookAwardBonusSignal>().AddListener(() => this.injectionBinder.GetInstance<BonusService>().ClaimMobileMigrationReward());
         }

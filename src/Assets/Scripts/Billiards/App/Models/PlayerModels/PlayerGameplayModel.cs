@@ -1,7 +1,22 @@
+using System;
+using UnityEngine;
+
 namespace Assets.Scripts.Billiards.App.Models.PlayerModels
 {
     public class PlayerGameplayModel
     {
-        public long CoinBonusTimeRemaining { get; set; }
+        private long coinBonusTimeRemaining;
+        private float coinBonusTimeSet;
+
+        // Counts down by the whole seconds since it was set.
+        public long CoinBonusTimeRemaining
+        {
+            get { return Math.Max(0, coinBonusTimeRemaining - (long)(Time.time - coinBonusTimeSet)); }
+            set
+            {
+                coinBonusTimeRemaining = value;
+                coinBonusTimeSet = Time.time;
+            }
+        }
     }
 }
