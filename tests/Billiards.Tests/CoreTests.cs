@@ -172,7 +172,11 @@ namespace Billiards.Tests
             new GameObject("changer").AddComponent<LanguageChanger>();
             var label = new GameObject("label").AddComponent<Text>();
             var setter = label.gameObject.AddComponent<VocabularyTextSetter>();
+            var mesh = new GameObject("mesh").AddComponent<TextMesh>();
+            var meshSetter = mesh.gameObject.AddComponent<VocabularyTextSetter>();
             app.Frames(1);
+            meshSetter.IDS = "IDS_PLAYERS_ONLINE";
+            Assert.Equal("Players online:", mesh.text);
 
             setter.Set("IDS_PLAYERS_ONLINE", new CompositeTextFormater(
                 new AppendTextFormater(string.Empty, " {0}", 42), new ToUpperFormater(), new SplitTextFormatter()));

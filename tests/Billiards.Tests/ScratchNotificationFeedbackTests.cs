@@ -36,6 +36,7 @@ namespace Billiards.Tests
             var field = Resources.Load<GameObject>("Prefabs/Scratch/ScratchField");
             field.AddComponent<RectTransform>();
             var mask = Ui(field, typeof(RectTransform), typeof(Image), typeof(ScratchMaskController));
+            mask.GetComponent<RectTransform>().sizeDelta = new Vector2(100, 100);
             var foreground = mask.GetComponent<Image>();
             foreground.sprite = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero);
             var controller = Set(mask.GetComponent<ScratchMaskController>(), "Foregorund", foreground);
@@ -47,7 +48,7 @@ namespace Billiards.Tests
             var window = Resources.Load<GameObject>("Prefabs/Scratch/ScratchCardsWindow");
             window.AddComponent<RectTransform>();
             window.AddComponent<GridLayoutGroup>();
-            window.AddComponent<Scratch>();
+            window.AddComponent<Scratch>().RewardIcons = Enumerable.Range(0, 4).Select(i => Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)).ToList();
             for (int i = 0; i < fields; i++)
                 Ui(window, typeof(RectTransform), typeof(PoolSpawnerNew)).GetComponent<PoolSpawnerNew>().PrefabToInstantiate = field;
         }
@@ -80,7 +81,6 @@ namespace Billiards.Tests
             app.Frames(1);
             test.OnClick();
             var window = app.Get<WindowManagerModel>().TopWindowGetComponent<Scratch>();
-            window.RewardIcons = Enumerable.Range(0, 4).Select(i => Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)).ToList();
             var buttons = new GameObject("buttons");
             var scratchButton = Labelled<ScratchButton>(buttons);
             var next = Labelled<NextScratchButton>(buttons);
@@ -90,6 +90,10 @@ namespace Billiards.Tests
             Assert.Equal(3, highlighters.Count(h => h.SymbolNumber == 1));
             Assert.All(window.GetComponentsInChildren<ScratchHiddenImage>(), h => Assert.Same(window.RewardIcons[h.GetComponent<ScratchRewardHighlighter>().SymbolNumber], h.GetComponent<Image>().sprite));
             Assert.Equal("Scratch", scratchButton.GetComponent<Text>().text);
+            var field = window.GetComponentInChildren<ScratchMaskController>();
+            field.UpdateMaskInPoint(new Vector2(0, -50));
+            app.Seconds(0.6f);
+            Assert.False(field.IsScratched.Value);
             var scratched = 0;
             app.Get<ScratchcardScratchedSignal>().AddListener(() => scratched++);
             scratchButton.OnClick();

@@ -90,7 +90,14 @@ namespace Assets.Scripts.Billiards.App.Components
             {
                 text = textFormater.Format(text);
             }
-            GetComponent<Text>().text = text;
+            if (GetComponent<Text>() != null)
+            {
+                GetComponent<Text>().text = text;
+            }
+            else
+            {
+                GetComponent<TextMesh>().text = text;
+            }
 
             foreach (var afterUpdateText in GetComponents<IAfterUpdateText>())
             {

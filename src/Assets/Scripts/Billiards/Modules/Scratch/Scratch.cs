@@ -24,6 +24,7 @@ namespace Assets.Scripts.Billiards.Modules.Scratch
         private Dictionary<int, int> nonWinningSymbolCount;
         [SerializeField] private int cellSizeNarrow = 300;
         [SerializeField] private int cellSizeWide = 350;
+        [field: SerializeField]
         public List<Sprite> RewardIcons { get; set; }
         private int scratchedFieldsCount;
 

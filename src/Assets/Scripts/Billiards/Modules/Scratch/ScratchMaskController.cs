@@ -47,13 +47,12 @@ namespace Assets.Scripts.Billiards.Modules.Scratch
 
             Mask = new RenderTexture(Foregorund.sprite.texture.width, Foregorund.sprite.texture.height, 24);
 
+            CellSize = Foregorund.rectTransform.sizeDelta.x;
             CalculateScratchingCompletionPixels();
             Reset();
             GenerateCircle(circleWidth * 0.4f);
 
             MaskMaterialInst = new Material(UpdateMaskMaterial);
-
-            CellSize = Foregorund.rectTransform.sizeDelta.x;
         }
 
         protected override void OnDestroy()
