@@ -258,8 +258,6 @@ namespace Billiards.Tests
             Assert.False(profile.transform.Find("body").gameObject.activeSelf);
             Assert.Equal(new[] { "get_player_profile {\"user_id\":1}", "get_player_profile {\"user_id\":9}" }, Sent(sent));
 
-            var game = GameTypes.Undefined;
-            profile.GetComponent<ProfileGameSwitcher>().GameTypeChanged += g => game = g;
             var profileSwipe = profile.GetComponentInChildren<SwipeSelectController>();
             var pointer = new PointerEventData(null) { position = new Vector2(300, 0) };
             profileSwipe.OnPointerDown(pointer);
@@ -268,7 +266,7 @@ namespace Billiards.Tests
             profileSwipe.OnPointerUp(pointer);
             app.Reply("get_player_profile", "{\"user_id\":9,\"nick\":\"Ann\",\"country\":\"pl\",\"games\":{}}");
 
-            Assert.Equal(GameTypes.Billiard8UK, game);
+            Assert.Equal(GameTypes.Billiard8UK, profile.GetComponent<PlayerProfileModelController>().GameType);
             Assert.True(profile.transform.Find("body").gameObject.activeSelf);
         }
 

@@ -184,6 +184,8 @@ namespace Billiards.Tests
             app.Get<AppStateModel>().CurrentGame = GameTypes.Snooker;
             string challenged = null;
             app.Get<OnChallengeMessageSignal>().AddListener(d => challenged = d);
+            string cancelled = null;
+            app.Get<OnCancelInviteMessageSignal>().AddListener(d => cancelled = d);
             var challenge = ChallengeButton(app, 9);
             var before = app.Sgs.SentMessages.Count;
 
@@ -197,6 +199,7 @@ namespace Billiards.Tests
             app.Get<IFriendChallengeService>().SendChallengeCancelation(4, GameTypes.Billiard9);
             app.Connect();
             app.Reply("challenge", "{\"oponent_id\":4}");
+            app.Reply("cancel_invite", "{\"oponent_id\":5}");
 
             Assert.Equal(new[]
             {
@@ -205,6 +208,7 @@ namespace Billiards.Tests
                 "cancel_invite {\"game_id\":\"pool9\",\"oponent_id\":4}",
             }, Sent(before));
             Assert.Equal("{\"oponent_id\":4}", challenged);
+            Assert.Equal("{\"oponent_id\":5}", cancelled);
         }
 
         [Fact]

@@ -29,6 +29,7 @@ namespace Assets.Scripts.Billiards.App.Services.FriendChallenge
         {
             this.MessageHandler.AddMessageHandler(LogicMessage.INVITE_OPONENT, this.OnInviteOponent);
             this.MessageHandler.AddMessageHandler(LogicMessage.ACCEPT_INVITE, this.OnAcceptInvite);
+            this.MessageHandler.AddMessageHandler(LogicMessage.CANCEL_INVITE, this.OnCancelInvite);
             this.MessageHandler.AddMessageHandler(LogicMessage.CHALLENGE, this.OnChallenge);
         }
 
