@@ -90,9 +90,10 @@ namespace Assets.Scripts.Billiards.App.Components
             {
                 text = textFormater.Format(text);
             }
-            if (GetComponent<Text>() != null)
+            var label = GetComponent<Text>();
+            if (label != null)
             {
-                GetComponent<Text>().text = text;
+                label.text = text;
             }
             else
             {
