@@ -74,6 +74,9 @@ namespace Billiards.Tests
             Show(app, top, true, Window.OTHER, true);
             app.Seconds(0.6f);
             Assert.False(below.activeSelf);
+            Show(app, top, true, Window.OTHER, true);
+            app.Seconds(0.6f);
+            Assert.True(top.activeSelf);
 
             app.Get<CloseTopWindowSignal>().Dispatch();
             app.Frames(1);
@@ -248,10 +251,17 @@ namespace Billiards.Tests
             var prefab = Prefab("Prefabs/Tests/Item", typeof(TopBarUpdateController));
             var spawner = new GameObject("spawner").AddComponent<PrefabSpawner>();
             spawner.Prefab = prefab;
+            var gold = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero);
+            var currency = spawner.gameObject.AddComponent<CurrencyValueController>();
+            Set(currency, "goldSprite", gold);
+            spawner.gameObject.AddComponent<RecreateBehavioursInitializer>().behaviours = new MonoBehaviour[] { currency };
 
             spawner.gameObject.InjectAndSpawnSubPrefabs(injector);
             Assert.Same(spawner.transform, spawner.CreatedInstance.transform.parent);
             Assert.NotNull(spawner.CreatedInstance.GetComponent<TopBarUpdateController>().UpdateTopBarStateSignal);
+            spawner.CreatedInstance.AddComponent<Image>();
+            spawner.CreatedInstance.GetComponent<CurrencyValueController>().UseGold = true;
+            Assert.Same(gold, spawner.CreatedInstance.GetComponent<Image>().sprite);
 
             var first = new GameObject("first").AddComponent<PoolSpawnerNew>();
             first.PrefabToInstantiate = prefab;

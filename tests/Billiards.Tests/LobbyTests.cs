@@ -335,6 +335,11 @@ namespace Billiards.Tests
             app.Frames(1);
             counts.Add(loaded.Count);
             Assert.Equal(new[] { 0, 4, 5 }, counts);
+            assets.MaxSimultaneousLoadings = 1;
+            foreach (var path in new[] { "Sprites/T0", "Sprites/T1", "Sprites/T1", "Sprites/T2" })
+                assets.LoadAsync<Sprite>(path, loaded.Add);
+            app.Frames(3);
+            Assert.Equal(9, loaded.Count);
 
             var card = Resources.Load<Sprite>("Sprites/Card");
             var bundles = app.Get<AssetBundlesRepository>();

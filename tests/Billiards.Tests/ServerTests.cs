@@ -90,7 +90,7 @@ namespace Billiards.Tests
                 "load_config {\"affiliate_id\":12}",
                 "game_state_load ",
                 "session_started ",
-                "get_player_profile {\"user_id\":5,\"game_id\":\"pool8\"}",
+                "game_state_load {\"user_id\":5,\"game_id\":\"pool8\"}",
                 "get_player_profile {\"user_id\":6}",
                 "set_social_info {\"nick\":\"Ann\",\"img_url\":\"a.png\",\"country\":\"PL\",\"uid\":\"u1\"}",
                 "change_settings {\"sound_enabled\":0,\"music_enabled\":1,\"chat_enabled\":1,\"auto_reconnect_enabled\":0}",

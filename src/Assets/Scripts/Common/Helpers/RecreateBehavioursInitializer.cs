@@ -25,24 +25,27 @@ namespace Assets.Scripts.Common.Helpers
             Type type = comp.GetType();
             if (type != other.GetType()) return null;
             BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Default | BindingFlags.DeclaredOnly;
-            PropertyInfo[] pinfos = type.GetProperties(flags);
-            foreach (var pinfo in pinfos)
+            for (; type.Assembly == typeof(RecreateBehavioursInitializer).Assembly; type = type.BaseType)
             {
-                if (pinfo.CanWrite)
+                PropertyInfo[] pinfos = type.GetProperties(flags);
+                foreach (var pinfo in pinfos)
                 {
-                    try
+                    if (pinfo.CanWrite)
                     {
-                        pinfo.SetValue(comp, pinfo.GetValue(other, null), null);
-                    }
-                    catch
-                    {
+                        try
+                        {
+                            pinfo.SetValue(comp, pinfo.GetValue(other, null), null);
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
-            }
-            FieldInfo[] finfos = type.GetFields(flags);
-            foreach (var finfo in finfos)
-            {
-                finfo.SetValue(comp, finfo.GetValue(other));
+                FieldInfo[] finfos = type.GetFields(flags);
+                foreach (var finfo in finfos)
+                {
+                    finfo.SetValue(comp, finfo.GetValue(other));
+                }
             }
             return comp;
         }

@@ -18,7 +18,7 @@ namespace Assets.Scripts.Billiards.App.Helpers
             if (level < required.Count)
                 return required[level] - required[level - 1];
             else
-                return required[level];
+                return required[level - 1];
         }
 
         public static int CalculateXPForLevel(this int xp, int level, List<int> required)

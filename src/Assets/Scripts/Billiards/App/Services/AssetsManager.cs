@@ -125,7 +125,7 @@ namespace Assets.Scripts.Billiards.App.Services
                 }
             }
 
-            if (this.LoadingsCount < this.MaxSimultaneousLoadings && this.resourceRequestQueue.Count > 0)
+            while (this.LoadingsCount < this.MaxSimultaneousLoadings && this.resourceRequestQueue.Count > 0)
             {
                 this.resourceRequestQueue.Dequeue()();
             }

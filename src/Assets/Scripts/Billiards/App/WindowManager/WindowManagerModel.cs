@@ -33,7 +33,7 @@ namespace Assets.Scripts.Billiards.App.WindowManager
 
                 DOVirtual.DelayedCall(time, () =>
                 {
-                    if (windowVO.IsFullScreen)
+                    if (windowVO.IsFullScreen && deavtive != windowVO.GameObject)
                     {
                         deavtive.SetActive(false);
                     }

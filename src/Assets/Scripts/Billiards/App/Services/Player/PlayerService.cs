@@ -94,7 +94,7 @@ namespace Assets.Scripts.Billiards.App.Services.Player
             var json = new JSON();
             json.AddField("user_id", playerID);
             json.AddField("game_id", gameType);
-            MessageHandler.SendMessage("get_player_profile", json.Print());
+            MessageHandler.SendMessage("game_state_load", json.Print());
         }
 
         public void LoadPlayerProfile(int playerID)
