@@ -68,7 +68,7 @@ namespace Assets.Scripts.Common.Helpers
             byte[] bytes = new byte[4];
             uint value;
 
-            var rng = new System.Security.Cryptography.RNGCryptoServiceProvider();
+            using var rng = new System.Security.Cryptography.RNGCryptoServiceProvider();
             do
             {
                 rng.GetBytes(bytes);

@@ -20,7 +20,7 @@ namespace Assets.Scripts.Billiards.App.Analytics
             base.Start();
 
             button = GetComponent<Button>();
-            button.onClick.AddListener(() => OnClick());
+            button.onClick.AddListener(OnClick);
         }
 
         protected override void OnDestroy()

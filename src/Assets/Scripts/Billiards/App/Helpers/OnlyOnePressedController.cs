@@ -83,7 +83,7 @@ namespace Assets.Scripts.Billiards.App.Helpers
             }
             else
             {
-                SetButtonActiveOn(true);
+                OnButtonPressed();
             }
         }
 

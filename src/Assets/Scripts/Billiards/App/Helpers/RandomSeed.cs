@@ -77,7 +77,7 @@ namespace Assets.Scripts.Billiards.App.Helpers
             if (minValue > maxValue)
                 throw new ArgumentException("Argument \"minValue\" must be less than or equal to \"maxValue\".");
 
-            float range = maxValue - minValue;
+            float range = (long)maxValue - minValue;
             if (range <= int.MaxValue)
             {
                 return (((int)(sample() * range)) + minValue);
@@ -90,7 +90,7 @@ namespace Assets.Scripts.Billiards.App.Helpers
 
         public float nextNumber()
         {
-            return (sample());
+            return ((float)sample());
         }
 
         /**********************************************************
@@ -132,9 +132,9 @@ namespace Assets.Scripts.Billiards.App.Helpers
             return (num3);
         }
 
-        protected float sample()
+        protected double sample()
         {
-            return ((float)(internalSample() * 4.6566128752457969E-10));
+            return (internalSample() * 4.6566128752457969E-10);
         }
     }
 }

@@ -131,7 +131,7 @@ namespace Assets.Scripts.Billiards.App.SceneAnimationManager
                         {
                             Transform transform = nonUiAnimatableContent.content.Content.GetComponent<Transform>();
                             transform.DOMoveX(
-                                nonUiAnimatableContent.camera.orthographicSize * nonUiAnimatableContent.camera.aspect*2,
+                                nonUiAnimatableContent.camera.orthographicSize * nonUiAnimatableContent.camera.aspect*2 * this.animationDirection,
                                 AnimationTime);
                         }
                     }

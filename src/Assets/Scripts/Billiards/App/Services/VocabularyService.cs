@@ -77,7 +77,7 @@ namespace Assets.Scripts.Billiards.App.Services
 
 				foreach(var t in translations) 
 				{
-					var values = t.Split('=');
+					var values = t.Split(new[] { '=' }, 2);
 
 					if(values.Length == 2) 
 					{

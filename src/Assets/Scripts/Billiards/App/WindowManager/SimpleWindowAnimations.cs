@@ -24,7 +24,7 @@ namespace Assets.Scripts.Billiards.App.WindowManager
             var window = Content.Content.GetComponent<RectTransform>();
             window.anchoredPosition = AnimationWindowFromSide(window);
             
-            DOVirtual.DelayedCall(WindowAnimationModel.AnimationSpeed.Fast, OnAnimationInEnd);
+            DOVirtual.DelayedCall(WindowAnimationModel.AnimationSpeed.Fast, OnAnimationInEnd).SetTarget(this);
 
             return
                 DOTween.To(() => window.anchoredPosition, x => window.anchoredPosition = x, new Vector2(0,0),

@@ -22,7 +22,8 @@ namespace Assets.Scripts.Billiards.App.Analytics.Model
                 clickedButton = value;
                 if (clickedButton != string.Empty)
                 {
-                    DOVirtual.DelayedCall(5, resetValue);
+                    DOTween.Kill(this);
+                    DOVirtual.DelayedCall(5, resetValue).SetTarget(this);
                 }
 
                 JSON traingingStatusEvent = AnalyticsEvents.PrepareTrainingStatusEvent(TrainingStatuses.Ongoing, clickedButton);
