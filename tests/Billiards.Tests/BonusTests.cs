@@ -306,7 +306,19 @@ namespace Billiards.Tests
             app.Seconds(0.6f);
             Assert.Equal(1, played);
             app.Seconds(5f);
-            Assert.Equal(0, app.Get<WindowManagerModel>().Count);
+            var windows = app.Get<WindowManagerModel>();
+            Assert.Equal(0, windows.Count);
+
+            app.Get<DailyBonusModel>().WindowAlreadyShown = false;
+            app.Get<ShowDailyBonusTicketScreenSignal>().Dispatch();
+            app.Frames(1);
+            app.Get<BeginCollectDailyBonusSignal>().Dispatch();
+            app.Reply("collect_progressive_bonus", "{\"status\":\"OK\",\"awarded_bonuses\":[]}");
+            app.Seconds(0.6f);
+            app.Get<CloseTopWindowSignal>().Dispatch();
+            app.Get<ShowWindowSignal>().Dispatch(new WindowContentVO(new GameObject("shop"), false, Window.SHOP, false));
+            app.Seconds(5f);
+            Assert.Equal(Window.SHOP, windows.CurrentActiveWindow());
         }
 
         [Fact]

@@ -197,6 +197,10 @@ namespace Billiards.Tests
 
             PauseWithNextBonusAt(tomorrow.AddHours(6));
             Assert.Equal(tomorrow.AddHours(10), Manager.Instance.Scheduled.Single(n => Id(n) == "progressive_bonus_0").TriggerTime);
+
+            var now = DateTime.Now;
+            PauseWithNextBonusAt(DateTime.Today.AddHours(21));
+            Assert.All(Manager.Instance.Scheduled, n => Assert.True(n.TriggerTime >= now));
         }
 
         [Fact]

@@ -96,6 +96,8 @@ namespace Billiards.Tests
             ball.gameObject.AddComponent<MeshRenderer>().material = new Material((Shader)null);
             new Prepare8UKBall().PrepareBall(ball.gameObject, model);
             Assert.Same(Resources.Load<Texture>("DynamicTextures/Balls/snooker/1"), ball.GetComponent<MeshRenderer>().material.GetTexture("_MainTex"));
+            new Prepare8UKBall().PrepareBall(ball.gameObject, new BallModel { Id = 0 });
+            Assert.Same(Resources.Load<Texture>("DynamicTextures/Balls/0"), ball.GetComponent<MeshRenderer>().material.GetTexture("_MainTex"));
         }
 
         [Fact]
@@ -134,6 +136,10 @@ namespace Billiards.Tests
             app.Get<TableModel>().GameMoveId = 1;
             signal.Dispatch(NotificationTypes.BS_FAULT_MISS, -1, false);
             Assert.Equal(2, area.childCount);
+            app.Get<TableModel>().GameMoveId = 2;
+            signal.Dispatch(NotificationTypes.BS_FAULT_MISS, -1, false);
+            app.Seconds(20);
+            Assert.Equal(0, area.childCount);
         }
 
         [Fact]
@@ -182,6 +188,13 @@ namespace Billiards.Tests
             Assert.False(sprite.enabled);
             model.SelectedHoleID.Value = 4;
             Assert.True(sprite.enabled);
+            foreach (var poolable in pocket.GetComponents<IPoolableBehaviour>())
+            {
+                poolable.OnReturnToPool();
+                poolable.StartAfterPool();
+            }
+            model.SelectHole.Value = true;
+            Assert.True(sprite.enabled);
         }
 
         [Fact]
@@ -219,6 +232,12 @@ namespace Billiards.Tests
             Assert.Equal(new Vector2(20, 0), indicator.anchoredPosition);
             app.Get<TableModel>().PlayerTurnID = 8;
             app.Get<StartTurnSignal>().Dispatch(8);
+            app.Seconds(1.5f);
+            Assert.Equal(new Vector2(80, 0), indicator.anchoredPosition);
+            UnityEngine.Object.Destroy(container.gameObject);
+            app.Frames(1);
+            app.Get<TableModel>().PlayerTurnID = 7;
+            app.Get<StartTurnSignal>().Dispatch(7);
             app.Seconds(1.5f);
             Assert.Equal(new Vector2(80, 0), indicator.anchoredPosition);
         }

@@ -55,6 +55,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 			if (BeginCollectDailyBonusSignal != null)
 			{
 				BeginCollectDailyBonusSignal.RemoveListener (OnCollectBonusBegin);
+				ProgressiveBonusCollectedSignal.RemoveListener (OnProgressiveBonusCollected);
 			}
 
 			base.OnDestroy ();
@@ -70,7 +71,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 				DOVirtual.DelayedCall (0.3f, () =>					
 				{
 					ShowDailyBonusSuitcaseScreenSignal.Dispatch ();
-				});
+				}).SetTarget (this);
 			} else
 			{
 				ProgressiveBonusCollectedSignal.AddOnce (OnProgressiveBonusCollected);
@@ -103,7 +104,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 		private void OnCameraCentered ()
 		{
 			PlayNormalDailyBonusRewardSignal.Dispatch ();
-			DOVirtual.DelayedCall (5f, SendHideTicketsSignal);
+			DOVirtual.DelayedCall (5f, SendHideTicketsSignal).SetTarget (this);
 		}
 
 		private void SendHideTicketsSignal ()

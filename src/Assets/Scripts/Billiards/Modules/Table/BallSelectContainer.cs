@@ -38,6 +38,15 @@ namespace Assets.Scripts.Billiards.Modules.Table
 			ShowBallIndicator();
 		}
 
+		protected override void OnDestroy()
+		{
+			if (ChangePlayerTurnSignal != null)
+			{
+				ChangePlayerTurnSignal.RemoveListener(OnTurnChanged);
+			}
+			base.OnDestroy();
+		}
+
 		private void CalculateIndicatorPositions()
 		{
 			hiddenPosition = nextBallIndicator.anchoredPosition.y + nextBallIndicator.rect.height;

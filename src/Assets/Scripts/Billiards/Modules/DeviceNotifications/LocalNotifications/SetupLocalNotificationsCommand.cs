@@ -142,7 +142,7 @@ namespace Assets.Scripts.Billiards.Modules.DeviceNotifications.LocalNotification
         private void ScheduleProgressiveBonusNotification(DateTime first, int day)
         {
             var time = first.AddDays(day);
-            int textNumber = UnityEngine.Random.Range(1, PROGRESSIVE_BONUS_NOTIFICATION_TEXTS_COUNT);
+            int textNumber = UnityEngine.Random.Range(1, PROGRESSIVE_BONUS_NOTIFICATION_TEXTS_COUNT + 1);
 
             LocalNotificationService.ScheduleNotification(
                 "progressive_bonus_" + day,
@@ -173,7 +173,7 @@ namespace Assets.Scripts.Billiards.Modules.DeviceNotifications.LocalNotification
             bool isRandomInFirstHalf = randomSeconds < partBeforeProgressive.TotalSeconds;
             
             if (isRandomInFirstHalf)
-                return LOWER_DECENT_HOURS_THRESHOLD.Add(TimeSpan.FromSeconds(randomSeconds));
+                return LowerProgressivePadding.Subtract(partBeforeProgressive).Add(TimeSpan.FromSeconds(randomSeconds));
             else
                 return UPPER_DECENT_HOURS_THRESHOLD.Subtract(TimeSpan.FromSeconds(secondsTotal - randomSeconds));
         }
@@ -225,7 +225,7 @@ namespace Assets.Scripts.Billiards.Modules.DeviceNotifications.LocalNotification
         private void ScheduleTierOneReminderOnDay(DateTime day, int number)
         {
             var time = GetRandomReminderTimeNotCollidingWithProgressiveOnDay(day);
-            int textNumber = UnityEngine.Random.Range(1, TIER_ONE_REMINDERS_NOTIFICATION_TEXTS_COUNT);
+            int textNumber = UnityEngine.Random.Range(1, TIER_ONE_REMINDERS_NOTIFICATION_TEXTS_COUNT + 1);
 
             LocalNotificationService.ScheduleNotification(
                 "reminder_0_" + number + "_0",
@@ -262,14 +262,14 @@ namespace Assets.Scripts.Billiards.Modules.DeviceNotifications.LocalNotification
                     UPPER_DECENT_HOURS_THRESHOLD.Subtract(TIER_TWO_REMINDERS_OFFSET),
                     UPPER_DECENT_HOURS_THRESHOLD);
                 
-                int textNumber = UnityEngine.Random.Range(1, TIER_TWO_REMINDERS_NOTIFICATION_TEXTS_COUNT);
+                int textNumber = UnityEngine.Random.Range(1, TIER_TWO_REMINDERS_NOTIFICATION_TEXTS_COUNT + 1);
                 LocalNotificationService.ScheduleNotification(
                     "reminder_1_" + i + "_0",
                     dateOfADay.Add(hour1),
                     "IDS_REMINDER_NOTIFICATION_1_TITLE_" + textNumber,
                     "IDS_REMINDER_NOTIFICATION_1_" + textNumber);
 
-                textNumber = UnityEngine.Random.Range(1, TIER_TWO_REMINDERS_NOTIFICATION_TEXTS_COUNT);
+                textNumber = UnityEngine.Random.Range(1, TIER_TWO_REMINDERS_NOTIFICATION_TEXTS_COUNT + 1);
                 LocalNotificationService.ScheduleNotification(
                     "reminder_1_" + i + "_1",
                     dateOfADay.Add(hour2),

@@ -31,6 +31,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 			gradient.DOKill();
 			DOTween.Kill(currentWindowContent);
 			DOTween.Kill(windowArea);
+			DOTween.Kill(this);
 		}
 
 		public bool IsVisible
@@ -58,7 +59,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 				DOVirtual.DelayedCall(0.55f, () =>
 				{
 					Show(windowContent, time);
-				}).SetTarget(windowArea);
+				}).SetTarget(this);
 			}
 		}
 
@@ -77,7 +78,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 				DOVirtual.DelayedCall(0.55f, () =>
 				{
 					Show(windowContent);
-				}).SetTarget(windowArea);
+				}).SetTarget(this);
 			}
 		}
 

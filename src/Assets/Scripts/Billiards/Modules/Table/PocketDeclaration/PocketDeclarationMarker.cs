@@ -22,6 +22,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.PocketDeclaration
 		
 		public void OnReturnToPool()
 		{
+			DeactivateMark();
 		}
 		
 		public void ActiveSelectMark()

@@ -9,7 +9,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls.BallSpawner
 
 		public void PrepareBall(GameObject ballObject, Model.BallModel ball_model)
 		{
-			if (ball_model.Id == 8)
+			if (ball_model.Id == 8 || ball_model.Id == 0)
 			{
 				ballObject.GetComponentInChildren<MeshRenderer>().material.SetTexture("_MainTex", Resources.Load<Texture>("DynamicTextures/Balls/" + ball_model.Id));
 			}
