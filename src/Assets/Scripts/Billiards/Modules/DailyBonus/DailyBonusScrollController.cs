@@ -77,10 +77,10 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 			{
 				if (camera.transform.position.x < ticketsBounds.bounds.min.x)
 				{
-					x = camera.transform.position.x - RubberDelta (movingDelta.x, ticketsBounds.bounds.min.x);
+					x = camera.transform.position.x - RubberDelta (movingDelta.x, camera.orthographicSize * camera.aspect * 2);
 				} else
 				{
-					x = camera.transform.position.x - RubberDelta (movingDelta.x, ticketsBounds.bounds.max.x);
+					x = camera.transform.position.x - RubberDelta (movingDelta.x, camera.orthographicSize * camera.aspect * 2);
 				}
 				camera.transform.position = new Vector3 (x, camera.transform.position.y, camera.transform.position.z);
 			}

@@ -108,7 +108,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 				item.DOFade(0, 0.5f).SetTarget(this);
 			}
 
-			DOTween.ToAlpha(() => this.valueText.color, x => this.valueText.color = x, 0, 0.5f);
+			DOTween.ToAlpha(() => this.valueText.color, x => this.valueText.color = x, 0, 0.5f).SetTarget(this);
         }
 	}
 }

@@ -91,6 +91,7 @@ namespace Assets.Scripts.Billiards.Modules.Preloader
       }
 
       this.AvatarCacheModel.Add(userId, texture);
+      url.Dispose();
     }
 
     public void GetAchievementImageForId(string achievementId, UnityAction<Sprite> callback)
@@ -122,6 +123,7 @@ namespace Assets.Scripts.Billiards.Modules.Preloader
       yield return achievementFromWWW;
 
       Texture2D texture = achievementFromWWW.texture;
+      achievementFromWWW.Dispose();
 
       if (!this.CheckIfTextureIsRedQuestionmark(texture))
       {
@@ -129,6 +131,7 @@ namespace Assets.Scripts.Billiards.Modules.Preloader
       }
       else
       {
+        UnityEngine.Object.Destroy(texture);
         texture = null;
       }
 

@@ -59,6 +59,10 @@ namespace Assets.Scripts.Billiards.Modules.Scratch
         {
             base.OnDestroy();
             Mask.Release();
+            Destroy(Mask);
+            Destroy(MaskMaterialInst);
+            Destroy(circleTexture);
+            Destroy(Foregorund.material);
         }
 
         private void ResetMask()

@@ -45,6 +45,15 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Controllers
             Button = GetComponent<Button>();
         }
 
+        protected override void OnDestroy()
+        {
+            if (CheckFacebookLoginService != null)
+            {
+                RemoveListeners();
+            }
+            base.OnDestroy();
+        }
+
         public void OnClick()
         {
             ShowWaitingWindowSignal.Dispatch("IDS_CONNECTING_TO_TABLE");
@@ -111,11 +120,13 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Controllers
                 catch
                 {
                     Debug.LogError("ConvertToFbController -> parse request -> " + www.text);
+                    FailConvertGuestToFbSignal.Dispatch();
                 }
             }
             else
             {
-                Debug.LogError("ConvertToFbController -> null request -> " + www.text);
+                Debug.LogError("ConvertToFbController -> null request -> " + www.error);
+                FailConvertGuestToFbSignal.Dispatch();
             }
 
             RemoveListeners();

@@ -48,6 +48,9 @@ namespace Assets.Scripts.Billiards.Modules.Table.Nominations
             number.DOKill();
             ballImage.DOKill();
             shadow.DOKill();
+            number.transform.DOKill();
+            ballImage.transform.DOKill();
+            shadow.transform.DOKill();
             base.OnDestroy();
         }
 
@@ -86,7 +89,6 @@ namespace Assets.Scripts.Billiards.Modules.Table.Nominations
             {
 				number.transform.DOKill(false);
                 number.transform.DOScale(Vector3.one, fadeAnimationDuration);
-                ballImage.DOFade(0, fadeAnimationDuration);
             }
 
 			shadow.transform.DOKill(false);
@@ -95,6 +97,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Nominations
             ballImage.transform.DOScale(Vector3.one, fadeAnimationDuration);
 			
 			shadow.DOFade(0, fadeAnimationDuration);
+            ballImage.DOFade(0, fadeAnimationDuration);
             number.DOFade(0, fadeAnimationDuration).OnComplete(Deactivate);
         }
 
