@@ -106,12 +106,12 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls
 		}
 
 
-		private void OnPositionBall(int arg1, Vector2 arg2, string arg3)
+		private void OnPositionBall(int ballId, Vector2 position, string rawPosition)
 		{
-			if (arg1 == model.Id)
+			if (ballId == model.Id)
 			{
 				var viewPosition = transform.position;
-				model.RawPosition = arg3;
+				model.RawPosition = rawPosition;
 				setPosition();
 				var newViewPosition = transform.position;
 				transform.position = viewPosition;
@@ -180,8 +180,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls
 		{
 			Model.UpdateRotation();
 
-			Matrix4x4 matrix;
-			matrix = new Matrix4x4();
+			Matrix4x4 matrix = new Matrix4x4();
 			matrix.m00 = Model.GetOrientationComponent(0, 0);
 			matrix.m01 = Model.GetOrientationComponent(1, 0);
 			matrix.m02 = Model.GetOrientationComponent(2, 0);
