@@ -15,7 +15,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls.BallSpawner
 		{
 			if(AppStateModel.FSM.CurrentState != AppStates.TRAINING)
 			{
-				GameObject inPlay = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/Snooker/TangentLine")) as GameObject;
+				GameObject inPlay = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/Snooker/TangentLine"));
 				inPlay.transform.SetParent(ballObject.transform, true);
 				inPlay.transform.localPosition = new Vector3(0, 0, -10);
 				inPlay.transform.localScale = new Vector3(3.0f,3.0f,3.0f);
@@ -27,7 +27,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls.BallSpawner
 
 				if(AppStateModel.FSM.CurrentState != AppStates.TRAINING)
 				{
-					GameObject selectBallView = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/SelectBallView")) as GameObject;
+					GameObject selectBallView = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/SelectBallView"));
 					selectBallView.transform.SetParent(ballObject.transform, true);
 					selectBallView.transform.localPosition = new Vector3(0, 0, -10);
 					selectBallView.transform.localScale = new Vector3(1.4f,1.4f,1.4f);

@@ -7,7 +7,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls.BallSpawner
 		public override void PrepareBall(GameObject ballObject, Model.BallModel ballModel)
 		{
 			base.PrepareBall(ballObject, ballModel);
-			GameObject sphere = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/PulsingBallHighlight")) as GameObject;
+			GameObject sphere = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/PulsingBallHighlight"));
 			sphere.transform.SetParent(ballObject.transform, true);
 			sphere.transform.localPosition = new Vector3(0, 0, 0);
 			var targetBehaviour = sphere.GetComponent<PulsingBallHighlightController>();
