@@ -15,10 +15,10 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls.BallSpawner
 		{
 			if(AppStateModel.FSM.CurrentState != AppStates.TRAINING)
 			{
-				GameObject inPlay = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/Snooker/TangentLine"));
-				inPlay.transform.SetParent(ballObject.transform, true);
-				inPlay.transform.localPosition = new Vector3(0, 0, -10);
-				inPlay.transform.localScale = new Vector3(3.0f,3.0f,3.0f);
+				GameObject tangentLine = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Table/Shared/Snooker/TangentLine"));
+				tangentLine.transform.SetParent(ballObject.transform, true);
+				tangentLine.transform.localPosition = new Vector3(0, 0, -10);
+				tangentLine.transform.localScale = new Vector3(3.0f,3.0f,3.0f);
 			}
 
 			if( ball_model.Id < 7 )
