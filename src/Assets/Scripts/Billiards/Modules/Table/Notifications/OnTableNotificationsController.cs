@@ -209,7 +209,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 				!lastEventID.HasValue || 
 				lastEventID.Value != notification)
 			{
-				GameObject notificationView = null;
+				GameObject notificationObject = null;
 				string mainText = getNotificationIDS(notification, side);
 
 				switch (notification)
@@ -217,12 +217,12 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 					case NotificationTypes.B_EVENT_START:
 						if (!breakMessageShown)
 						{
-							notificationView = createSimpleNotification(mainText);
+							notificationObject = createSimpleNotification(mainText);
 							breakMessageShown = true;
 						}
 						else if (lastEventPlayerID != TableModel.PlayerTurnID)
 						{
-							notificationView = createSimpleNotification(getNotificationIDS("GAMEPLAY_MOVE", side));
+							notificationObject = createSimpleNotification(getNotificationIDS("GAMEPLAY_MOVE", side));
 							yourTurnMessageShown = true;
 						}
 						break;
@@ -231,46 +231,46 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 							TableModel.IsMyTurn() && !yourTurnMessageShown) ||
 							(lastEventPlayerID != TableModel.PlayerTurnID))
 						{
-							notificationView = createSimpleNotification(getNotificationIDS("GAMEPLAY_MOVE", side));
+							notificationObject = createSimpleNotification(getNotificationIDS("GAMEPLAY_MOVE", side));
 							yourTurnMessageShown = true;
 						}
 						break;
 					case NotificationTypes.B8_EVENT_TABLE_CLOSE:
 						if(TableModel.PlayerBalls == EBallType.BALL_TYPE_FULL)
 						{
-							notificationView = createSimpleNotification("IDS_B8_EVENT_TABLE_CLOSE_SOLIDS");
+							notificationObject = createSimpleNotification("IDS_B8_EVENT_TABLE_CLOSE_SOLIDS");
 						}
 						if(TableModel.PlayerBalls == EBallType.BALL_TYPE_HALF)
 						{
-							notificationView = createSimpleNotification("IDS_B8_EVENT_TABLE_CLOSE_STRIPES");
+							notificationObject = createSimpleNotification("IDS_B8_EVENT_TABLE_CLOSE_STRIPES");
 						}
 						break;
 					case NotificationTypes.B8UK_EVENT_TABLE_CLOSE:
 						if(TableModel.PlayerBalls == EBallType.BALL_TYPE_FULL)
 						{
-							notificationView = createSimpleNotification("IDS_B8UK_EVENT_TABLE_CLOSE_RED");
+							notificationObject = createSimpleNotification("IDS_B8UK_EVENT_TABLE_CLOSE_RED");
 						}
 						if(TableModel.PlayerBalls == EBallType.BALL_TYPE_HALF)
 						{
-							notificationView = createSimpleNotification("IDS_B8UK_EVENT_TABLE_CLOSE_YELLOW");
+							notificationObject = createSimpleNotification("IDS_B8UK_EVENT_TABLE_CLOSE_YELLOW");
 						}
 						break;
 					default:
 						if (whiteInHand)
 						{
 							string subtext = getNotificationIDS(NotificationTypes.B8_EVENT_WHITE_IN_HAND, side);
-							notificationView = createTwoTextFieldNotification(mainText, subtext);
+							notificationObject = createTwoTextFieldNotification(mainText, subtext);
 						}
 						else
 						{
-							notificationView = createSimpleNotification(mainText);
+							notificationObject = createSimpleNotification(mainText);
 						}
 						break;
 				}
 
-				if (notificationView != null)
+				if (notificationObject != null)
 				{
-					this.notificationView.Show(notificationView, 5.0f);
+					notificationView.Show(notificationObject, 5.0f);
 				}
 
 				lastGameMoveID = TableModel.GameMoveId;
