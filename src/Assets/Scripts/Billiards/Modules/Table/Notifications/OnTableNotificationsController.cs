@@ -128,7 +128,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 			OnGameEndedSignal.RemoveListener(OnGameEnded);
 		}
 
-		private void OnGameEnded(string obj)
+		private void OnGameEnded(string data)
 		{
 			notificationView.Hide();
 		}
@@ -138,7 +138,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 			notificationView.Hide();
 		}
 
-		private void OnAnswered(GameLogicAnswers arg1, int arg2) 
+		private void OnAnswered(GameLogicAnswers answerType, int answer) 
 		{
 			notificationView.Hide();
 		}
