@@ -283,14 +283,12 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 
 		private GameObject createPushoutNotification()
 		{
-			GameObject notification = GameObjectHelper.InstantiateWithSubPrefabs(pushoutPrefab, Injector);
-			return notification;
+			return GameObjectHelper.InstantiateWithSubPrefabs(pushoutPrefab, Injector);
 		}
 
 		private GameObject createAfterPushoutNotification()
 		{
-			GameObject notification = GameObjectHelper.InstantiateWithSubPrefabs(afterPushoutPrefab, Injector);
-			return notification;
+			return GameObjectHelper.InstantiateWithSubPrefabs(afterPushoutPrefab, Injector);
 		}
 
 		private GameObject createSimpleNotification(string text)
@@ -310,8 +308,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Notifications
 
 		private GameObject createBlackBallPickColorNotification()
 		{
-			GameObject notification = GameObjectHelper.InstantiateWithSubPrefabs(blackBallColorNotification, Injector);
-			return notification;
+			return GameObjectHelper.InstantiateWithSubPrefabs(blackBallColorNotification, Injector);
 		}
 
 		private GameObject createDecisionNotification(string mainText, string subText)
