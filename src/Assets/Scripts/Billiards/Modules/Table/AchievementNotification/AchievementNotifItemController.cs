@@ -43,8 +43,8 @@ namespace Assets.Scripts.Billiards.Modules.Table.AchievementNotification
 			achievementName.Set(achievementNameId);
 			achievementDesc.Set(achievementDescId);
 
-			string tempid = id + "_" + level;
-			AssetManager.GetAchievementImageForId(tempid, SetAchievementSprite);
+			string achievementImageId = id + "_" + level;
+			AssetManager.GetAchievementImageForId(achievementImageId, SetAchievementSprite);
 		}
 
 
