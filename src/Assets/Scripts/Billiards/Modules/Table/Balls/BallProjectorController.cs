@@ -10,8 +10,8 @@ namespace Assets.Scripts.Billiards.Modules.Table.Balls
 
 		private void Update()
 		{
-			var vector = transform.parent.position - Light.transform.position;
-			transform.position = transform.parent.position + vector.normalized * 0.25f;
+			var lightToBall = transform.parent.position - Light.transform.position;
+			transform.position = transform.parent.position + lightToBall.normalized * 0.25f;
 		}
 	}
 }
