@@ -29,13 +29,13 @@ namespace Assets.Scripts.Billiards.App.WindowManager
         {
             if (windows.Count > 0)
             {
-                var deavtive = windows[windows.Count - 1].GameObject;
+                var previousWindow = windows[windows.Count - 1].GameObject;
 
                 DOVirtual.DelayedCall(time, () =>
                 {
-                    if (windowVO.IsFullScreen && deavtive != windowVO.GameObject)
+                    if (windowVO.IsFullScreen && previousWindow != windowVO.GameObject)
                     {
-                        deavtive.SetActive(false);
+                        previousWindow.SetActive(false);
                     }
                 });
             }
