@@ -19,7 +19,7 @@ namespace Assets.Scripts.Billiards.App.WindowManager
         public CameraActivatorChangeValueSignal CameraActivatorChangeValue { get; set; }
 
         [Inject]
-        public AllWindowClosedSignal WindowDeactivatedSignal { get; set; }
+        public AllWindowClosedSignal AllWindowClosedSignal { get; set; }
 
         [Inject]
         public WindowAnimationModel WindowAnimationModel { get; set; }
@@ -43,7 +43,7 @@ namespace Assets.Scripts.Billiards.App.WindowManager
 
             if(WindowManagerModel.Count == 0)
             {
-                WindowDeactivatedSignal.Dispatch();
+                AllWindowClosedSignal.Dispatch();
             }
         }
 
