@@ -9,14 +9,14 @@ namespace Assets.Scripts.Billiards.App.WindowManager
         }
 
         [Inject]
-        public CloseTopWindowSignal CloseWindowSignal { get; set; }
+        public CloseTopWindowSignal CloseTopWindowSignal { get; set; }
 
         /// <summary>
         /// Called when we close window
         /// </summary>
         public void OnClick()
         {
-            CloseWindowSignal.Dispatch();
+            CloseTopWindowSignal.Dispatch();
         }
     }
 }
