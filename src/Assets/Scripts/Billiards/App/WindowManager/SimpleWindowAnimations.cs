@@ -34,9 +34,9 @@ namespace Assets.Scripts.Billiards.App.WindowManager
         private void OnAnimationInEnd()
         {
             var behaviours = Content.GetComponentsInChildren<IAfterWindowAnimationIn>();
-            foreach (var windowAnimationOut in behaviours)
+            foreach (var windowAnimationIn in behaviours)
             {
-                windowAnimationOut.AfterAnimationIn();
+                windowAnimationIn.AfterAnimationIn();
             }
         }
 
