@@ -15,9 +15,7 @@ namespace Assets.Scripts.Billiards.App.Services
 
         public T GetAsset<T>(string name) where T : UnityEngine.Object
         {
-            var result = this.AssetsBundlesRepository.GetByName<T>(name);
-
-            return result;
+            return this.AssetsBundlesRepository.GetByName<T>(name);
         }
 
         [Inject]
@@ -94,9 +92,8 @@ namespace Assets.Scripts.Billiards.App.Services
             Queue<Action<UnityEngine.Object>> queue = null;
             if (!this.pendingOnLoadedActions.ContainsKey(path))
             {
-                var newQueue = new Queue<Action<UnityEngine.Object>>();
-                this.pendingOnLoadedActions[path] = newQueue;
-                queue = newQueue;
+                queue = new Queue<Action<UnityEngine.Object>>();
+                this.pendingOnLoadedActions[path] = queue;
             }
 
             queue = queue ?? this.pendingOnLoadedActions[path];
