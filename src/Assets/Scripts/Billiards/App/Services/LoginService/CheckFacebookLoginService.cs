@@ -25,10 +25,10 @@ namespace Assets.Scripts.Billiards.App.Services.LoginService
 			if (SoomlaProfile.IsLoggedIn(Provider.FACEBOOK))
 			{
 				RemoveListener();
-				var dt = Common.Helpers.CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
-				if (dt != null)
+				var loginData = Common.Helpers.CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
+				if (loginData != null)
 				{
-					LoginSuccededSignal.Dispatch(dt);
+					LoginSuccededSignal.Dispatch(loginData);
 				}
 				else
 				{
@@ -64,10 +64,10 @@ namespace Assets.Scripts.Billiards.App.Services.LoginService
 
 		private void DispatchLoginSucceded()
 		{
-			var dt = Common.Helpers.CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
-			if (dt != null)
+			var loginData = Common.Helpers.CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
+			if (loginData != null)
 			{
-				LoginSuccededSignal.Dispatch(dt);
+				LoginSuccededSignal.Dispatch(loginData);
 			}
 			else
 			{
@@ -83,10 +83,10 @@ namespace Assets.Scripts.Billiards.App.Services.LoginService
 		public void OnLoginFinished(UserProfile userProfileJson, bool autologin, string payload)
 		{
 			RemoveListener();
-			var dt = Common.Helpers.CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
-			if (dt != null)
+			var loginData = Common.Helpers.CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
+			if (loginData != null)
 			{
-				LoginSuccededSignal.Dispatch(dt);
+				LoginSuccededSignal.Dispatch(loginData);
 			}
 			else
 			{

@@ -64,10 +64,10 @@ namespace Assets.Scripts.Billiards.App.Services.LoginService
             LoginModel.IsDurringLogin.Value = false;
             LoginModel.LoginType.Value = LoginTypes.FACEBOOK;
             LoginModel.IsLoggedIn.Value = true;
-            var dt = CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
-            if (dt != null)
+            var loginData = CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
+            if (loginData != null)
             {
-                LoginSuccededSignal.Dispatch(dt);
+                LoginSuccededSignal.Dispatch(loginData);
             }
             else
             {

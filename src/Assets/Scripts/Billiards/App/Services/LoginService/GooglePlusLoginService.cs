@@ -65,10 +65,10 @@ namespace Assets.Scripts.Billiards.App.Services.LoginService
             LoginModel.LoginType.Value = LoginTypes.GOOGLE;
             LoginModel.IsDurringLogin.Value = false;
             LoginModel.IsLoggedIn.Value = true;
-            var dt = CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
-            if (dt != null)
+            var loginData = CreateLoginSuccededDataHelper.GetLoginSuccededData(provider);
+            if (loginData != null)
             {
-                LoginSuccededSignal.Dispatch(dt);
+                LoginSuccededSignal.Dispatch(loginData);
             }
             else
             {
