@@ -30,11 +30,9 @@ namespace Assets.Scripts.Billiards.App.Services
 		{
 			Debug.Log("Recieved: " + e.MessageId + " : " + e.Data);
 		
-			string msgId = e.MessageId;
-
 			Signal<string> messageHandlingEvent;
 
-			if (messageHandlers.TryGetValue(msgId, out messageHandlingEvent))
+			if (messageHandlers.TryGetValue(e.MessageId, out messageHandlingEvent))
 			{
 				messageHandlingEvent.Dispatch(e.Data);
 			}
