@@ -91,9 +91,9 @@ namespace Assets.Scripts.Billiards.App.Services
 		{
 			TextAsset dictionary = null;
 			string[] langPair = language.ToLower().Split('_');
-			string pattern = langPair[0];
-			if(this.availableLanguages.ContainsKey(pattern)){
-				dictionary = Resources.Load ("Languages/vocabulary_" + this.availableLanguages[pattern]) as TextAsset;
+			string languageCode = langPair[0];
+			if(this.availableLanguages.ContainsKey(languageCode)){
+				dictionary = Resources.Load ("Languages/vocabulary_" + this.availableLanguages[languageCode]) as TextAsset;
 			}
 			if (dictionary == null) 
 			{
