@@ -62,8 +62,8 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus.Animations
         private void ZoomToActiveDay()
         {
             var ticketToZoom = ticketList[DailyBonusModel.ActiveDay];
-            var ticketPosition = ticketToZoom.transform;
-            var newCameraPos = new Vector3(ticketPosition.position.x,
+            var ticketTransform = ticketToZoom.transform;
+            var newCameraPos = new Vector3(ticketTransform.position.x,
                 TicketsCamera.transform.position.y,
                 TicketsCamera.transform.position.z + CalculateZoomDistance());
             TicketsCamera.transform.DOMove(newCameraPos, ANIMATION_DURATION).SetEase(Ease.InOutSine).SetTarget(this)
@@ -82,9 +82,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus.Animations
             {
                 const float lowestScreenRatio = 4f / 3f;
                 const float divider = 1024f / 576f - 4f / 3f;
-                var value = (ScreenDataModel.Ratio - lowestScreenRatio) / divider;
-
-                return value;
+                return (ScreenDataModel.Ratio - lowestScreenRatio) / divider;
             }
         }
     }
