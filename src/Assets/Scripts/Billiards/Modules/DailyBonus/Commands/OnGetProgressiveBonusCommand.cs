@@ -48,7 +48,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus.Commands
 
 			DailyBonusDay dailyBonusDay = new DailyBonusDay ();
 
-			dailyBonusDay.Type = data ["bonus_type"].str.GetDailyBonusTypeEnum ();
+			dailyBonusDay.Type = dailyBonusType.GetDailyBonusTypeEnum ();
 
 			foreach (string rewardType in rewards.keys)
 			{
