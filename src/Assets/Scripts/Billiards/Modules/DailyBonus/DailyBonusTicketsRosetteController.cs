@@ -67,12 +67,12 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 
 		public string GetRewardValue()
 		{
-			var reward = this.DailyBonusModel.DailyBonusDays[this.DailyBonusModel.ActiveDay];
-			var coins = reward.Rewards[DailyBonusRewardTypes.GUARANTEED][0];
+			var bonusDay = this.DailyBonusModel.DailyBonusDays[this.DailyBonusModel.ActiveDay];
+			var guaranteedReward = bonusDay.Rewards[DailyBonusRewardTypes.GUARANTEED][0];
 
-			if (coins.Item == DailyBonusRewardItemType.COINS)
+			if (guaranteedReward.Item == DailyBonusRewardItemType.COINS)
 			{
-				return GamechipsHelpers.RealGamechipsWithFormat(coins.Quantity);
+				return GamechipsHelpers.RealGamechipsWithFormat(guaranteedReward.Quantity);
 			}
 			else
 			{
