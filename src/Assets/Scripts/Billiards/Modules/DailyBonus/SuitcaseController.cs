@@ -26,7 +26,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 		public ProgressiveBonusCollectedSignal ProgressiveBonusCollectedSignal { get; set;}
 
 		[Inject]
-		public CloseAllWindowsSignal CloseWindowSignal { get; set; }
+		public CloseAllWindowsSignal CloseAllWindowsSignal { get; set; }
 
 		[SerializeField]
 		private Image opened;
@@ -80,7 +80,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 
 		private void ScheduleClosingWindow()
 		{
-			DOVirtual.DelayedCall(4, () => this.CloseWindowSignal.Dispatch());
+			DOVirtual.DelayedCall(4, () => this.CloseAllWindowsSignal.Dispatch());
 		}
 
 		private void AnimateOpen()
@@ -109,11 +109,11 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 		{
 			Object.Instantiate(this.particleEffect).transform.SetParent(this.transform, false);
 
-			var r = this.GetRewardItem(reward.Item);
-			r.transform.SetParent(this.transform.parent, false);
-			r.transform.position = this.transform.position;
+			var rewardItem = this.GetRewardItem(reward.Item);
+			rewardItem.transform.SetParent(this.transform.parent, false);
+			rewardItem.transform.position = this.transform.position;
 
-			var controller = r.GetComponent<SuitcaseRewardController>();
+			var controller = rewardItem.GetComponent<SuitcaseRewardController>();
 			controller.StashPoint = this.StashPoint;
 			controller.OnStashed += this.ManageNextReward;
 			controller.Quantity = reward.Item == DailyBonusRewardItemType.COINS ? (int)reward.Quantity.RealGamechipsValue() : reward.Quantity;
