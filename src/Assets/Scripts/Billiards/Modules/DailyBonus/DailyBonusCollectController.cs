@@ -115,8 +115,8 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 
 		private void DisableInput ()
 		{
-			DailyBonusInputController dbic = GetComponent<DailyBonusInputController> ();
-			dbic.IsEnabled = false;
+			DailyBonusInputController inputController = GetComponent<DailyBonusInputController> ();
+			inputController.IsEnabled = false;
 		}
 	}
 }
