@@ -108,8 +108,7 @@ namespace Assets.Scripts.Billiards.Modules.DeviceNotifications.LocalNotification
         {
             var lastRewardedTime = DateTimeUtil.UnixTimeStampToDateTime(DailyBonusModel.LastProgressiveBonusAwardedTimestamp);
             TimeSpan timeSpan = TimeSpan.FromSeconds(DailyBonusModel.BonusIntervalDuration);
-            var nextRewardedTime = lastRewardedTime.Add(timeSpan);
-            return nextRewardedTime;
+            return lastRewardedTime.Add(timeSpan);
         }
 
         private DateTime MakeAllowancesForEarliestNotificationTime(DateTime time)
