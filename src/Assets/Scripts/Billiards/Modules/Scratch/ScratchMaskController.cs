@@ -41,9 +41,9 @@ namespace Assets.Scripts.Billiards.Modules.Scratch
 
             Foregorund.material = new Material(Material);
 
-            float maskWidth = Foregorund.sprite.texture.width;
-            circleWidth = (int)maskWidth;
-            circleHeight = (int)maskWidth;
+            int maskWidth = Foregorund.sprite.texture.width;
+            circleWidth = maskWidth;
+            circleHeight = maskWidth;
 
             Mask = new RenderTexture(Foregorund.sprite.texture.width, Foregorund.sprite.texture.height, 24);
 
