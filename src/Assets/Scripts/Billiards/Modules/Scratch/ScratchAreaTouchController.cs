@@ -29,8 +29,6 @@ namespace Assets.Scripts.Billiards.Modules.Scratch
 
         private void CheckPoint(PointerEventData eventData)
         {
-            Camera cam = Camera.main;
-
             for (var index = 0; index < Controllers.Length; index++)
             {
                 RectTransform rt = Controllers[index].transform.parent.GetComponent<RectTransform>();
