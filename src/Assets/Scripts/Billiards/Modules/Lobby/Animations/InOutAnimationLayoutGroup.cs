@@ -40,17 +40,17 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Animations
             int count = 0;
             for (; position < AnimationObjects.Count; position++)
             {
-                var iao = AnimationObjects[position].AnimatedObject;
+                var animatedObject = AnimationObjects[position].AnimatedObject;
                 if (AnimationObjects[position].DeactivateOnLoginTypes.Contains(LoginModel.LoginType.Value))
                 {
-                    iao.gameObject.SetActive(false);
+                    animatedObject.gameObject.SetActive(false);
                     count--;
                 }
                 else
                 {
-                    iao.gameObject.SetActive(true);
-                    iao.gameObject.GetComponent<RectTransform>().anchoredPosition = PositionObjects[count];
-                    iao.Init();
+                    animatedObject.gameObject.SetActive(true);
+                    animatedObject.gameObject.GetComponent<RectTransform>().anchoredPosition = PositionObjects[count];
+                    animatedObject.Init();
                 }
                 count++;
             }
@@ -59,9 +59,9 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Animations
         private void FillPositionList()
         {
             PositionObjects.Clear();
-            foreach (LoginTypeActiveCondition light in AnimationObjects)
+            foreach (LoginTypeActiveCondition condition in AnimationObjects)
             {
-                PositionObjects.Add(light.AnimatedObject.gameObject.GetComponent<RectTransform>().anchoredPosition);
+                PositionObjects.Add(condition.AnimatedObject.gameObject.GetComponent<RectTransform>().anchoredPosition);
             }
         }
     }
