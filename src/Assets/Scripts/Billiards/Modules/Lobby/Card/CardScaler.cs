@@ -22,10 +22,10 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Card {
         }
 
         private void ScaleLobbyCard() {
-            float X = Mathf.Clamp(rectTransform.position.x, -DISTANCE_THRESHOLD, DISTANCE_THRESHOLD);
-            float x = X / DISTANCE_THRESHOLD;
-            float multiplier = x * HALF_PI;
-            float newScale = 1 + SCALE_RANGE * Mathf.Cos(multiplier);
+            float clampedDistance = Mathf.Clamp(rectTransform.position.x, -DISTANCE_THRESHOLD, DISTANCE_THRESHOLD);
+            float scalingProgress = clampedDistance / DISTANCE_THRESHOLD;
+            float angle = scalingProgress * HALF_PI;
+            float newScale = 1 + SCALE_RANGE * Mathf.Cos(angle);
             rectTransform.localScale = new Vector3(newScale, newScale, 1f);
         }
     }
