@@ -71,9 +71,9 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Commands
             Retain();
         }
 
-        private void UpdatePlayerProfileModel(PlayerProfileModel obj)
+        private void UpdatePlayerProfileModel(PlayerProfileModel profile)
         {
-            if (GamestateModel.PlayerSocialModel.ID == obj.UserID)
+            if (GamestateModel.PlayerSocialModel.ID == profile.UserID)
             {
                 return;
             }
@@ -85,11 +85,11 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Commands
             TableConnectionModel.GameType = AppStateModel.RealGameType;
             TableConnectionModel.TableConfig =
                 ConfigModel.TableConfigs[AppStateModel.CurrentGame.Value].TableConfigs[AppStateModel.CurrentStake];
-            TableConnectionModel.OpponentAvatarTexture = AvatarCacheModel.GetAvatar(obj.UserID);
+            TableConnectionModel.OpponentAvatarTexture = AvatarCacheModel.GetAvatar(profile.UserID);
             TableConnectionModel.OpponentXp =
-                obj.gamesStatistics[ReconnectData.gameType].Xp;
-            TableConnectionModel.OpponentCountry = obj.Country;
-            TableConnectionModel.OpponentNick = obj.Nick;
+                profile.gamesStatistics[ReconnectData.gameType].Xp;
+            TableConnectionModel.OpponentCountry = profile.Country;
+            TableConnectionModel.OpponentNick = profile.Nick;
             TableConnectionModel.MatchType = ReconnectData.matchType;
 
             Release();
