@@ -7,14 +7,14 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Commands
     public class ParseGamesInfoCommand : Command
     {
         [Inject]
-        public string MassageParams { get; set; }
+        public string MessageParams { get; set; }
 
         [Inject]
         public GamesInfoModel GamesInfoModel { get; set; }
 
         public override void Execute()
         {
-            var data = JSON.Create(MassageParams);
+            var data = JSON.Create(MessageParams);
             var tournaments = data["tournaments"];
             var tournamentsCup = tournaments["cup"];
             GamesInfoModel.eightBallPlayers = ParsePlayers(data["pool8"]);
@@ -27,12 +27,12 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Commands
         }
 
 
-        private Dictionary<int, int> ParsePlayers(JSON jSON)
+        private Dictionary<int, int> ParsePlayers(JSON json)
         {
             var result = new Dictionary<int, int>();
-            foreach (string node in jSON.keys)
+            foreach (string node in json.keys)
             {
-                result.Add(int.Parse(node), (int) jSON[node].n);
+                result.Add(int.Parse(node), (int) json[node].n);
             }
 
             return result;
