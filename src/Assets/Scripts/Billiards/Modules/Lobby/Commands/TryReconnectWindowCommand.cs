@@ -62,9 +62,7 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Commands
         private GameObject CreateTooltip()
         {
             GameObject tooltipText = TooltipFactory.CreateTextForTooltip("IDS_TOOLTIP_SWITCH_AUTO_RECONNECT");
-            GameObject tooltip = TooltipFactory.CreateTooltip(new Anchor(AnchorHorizontal.RIGHT, AnchorVertical.TOP), new Vector2(-295, -265), tooltipText);
-
-            return tooltip;
+            return TooltipFactory.CreateTooltip(new Anchor(AnchorHorizontal.RIGHT, AnchorVertical.TOP), new Vector2(-295, -265), tooltipText);
         }
     }
 }
