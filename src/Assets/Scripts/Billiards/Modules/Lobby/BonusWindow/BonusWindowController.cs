@@ -87,8 +87,8 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.BonusWindow
 			CurrencyValueController currencyValue = content.GetComponent<CurrencyValueController>();
 			currencyValue.UseGold = value;
 
-			var content2 = bonusImage.GetComponent<GetContent> ().Content;
-			CurrencyController currencyImage = content2.GetComponent<CurrencyController> ();
+			var imageContent = bonusImage.GetComponent<GetContent> ().Content;
+			CurrencyController currencyImage = imageContent.GetComponent<CurrencyController> ();
 			currencyImage.UseGold = value;
 		}
 
