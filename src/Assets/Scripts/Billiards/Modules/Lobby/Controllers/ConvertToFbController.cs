@@ -88,8 +88,8 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Controllers
         private void OnFacebookLoginSucceded(LoginSuccededData signalVO)
         {
             var postData = PreparePostData(signalVO);
-            var request = WebAddress.UrlWithProvider(LoginTypes.FACEBOOK) + "?r=user/linkGuest";
-            var www = new WWW(request, postData);
+            var url = WebAddress.UrlWithProvider(LoginTypes.FACEBOOK) + "?r=user/linkGuest";
+            var www = new WWW(url, postData);
             if (FbConnectCoroutine != null)
             {
                 StopCoroutine(FbConnectCoroutine);
@@ -106,8 +106,8 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Controllers
             {
                 try
                 {
-                    JSON request = new JSON(www.text);
-                    var converted = request["converted"].b;
+                    JSON response = new JSON(www.text);
+                    var converted = response["converted"].b;
                     if (converted)
                     {
                         SucceedConvertGuestToFbSignal.Dispatch();
