@@ -79,19 +79,19 @@ namespace Assets.Scripts.Billiards.Modules.Preloader
 
     private IEnumerator FillAvatarCache(int userId, string imgUrl)
     {
-      var url = new WWW(imgUrl);
+      var www = new WWW(imgUrl);
 
-      yield return url;
+      yield return www;
 
       var texture = this.DefalutAvatar;
 
-      if ((string.IsNullOrEmpty(url.error) && WWWHelper.IsStaticImage(url)))
+      if ((string.IsNullOrEmpty(www.error) && WWWHelper.IsStaticImage(www)))
       {
-        texture = url.texture;
+        texture = www.texture;
       }
 
       this.AvatarCacheModel.Add(userId, texture);
-      url.Dispose();
+      www.Dispose();
     }
 
     public void GetAchievementImageForId(string achievementId, UnityAction<Sprite> callback)
