@@ -111,7 +111,7 @@ namespace Assets.Scripts.Billiards.Modules.Lobby.Buttons
 
         private float GetProgressBarFillAmount(long timeRemaining)
         {
-            return (float)(BonusConfigModel.CoinsBonusDelay - timeRemaining)/(float)BonusConfigModel.CoinsBonusDelay;
+            return (float)(BonusConfigModel.CoinsBonusDelay - timeRemaining)/BonusConfigModel.CoinsBonusDelay;
         }
 
 	    private string GetFormattedTimeRemaining(long timeRemaining)
