@@ -19,7 +19,7 @@ namespace Assets.Scripts.Billiards.Modules.PlayerProfile
     public int UserID { get; set; }
 
     [Inject]
-    public PROFIL_TAB_TYPE Card { get; set; }
+    public PROFIL_TAB_TYPE Tab { get; set; }
 
     [Inject]
     public IPlayerService PlayerService { get; set; }
@@ -43,7 +43,7 @@ namespace Assets.Scripts.Billiards.Modules.PlayerProfile
       GameTypes currentGame = this.StateModel.CurrentGame.HasValue ? this.StateModel.CurrentGame.Value : GameTypes.Billiard8;
 
       this.playerProfileObject.GetComponentInChildren<PlayerProfileChangeContent>().PrepareLoading();
-      this.playerProfileObject.GetComponentInChildren<PlayerProfileModelController>().SetUsersID(this.playerGamestateModel.PlayerSocialModel.ID, UserID, Card, currentGame);
+      this.playerProfileObject.GetComponentInChildren<PlayerProfileModelController>().SetUsersID(this.playerGamestateModel.PlayerSocialModel.ID, UserID, Tab, currentGame);
       this.ShowWindowSignal.Dispatch(new WindowContentVO(this.playerProfileObject, true, Window.PLAYER_PROFILE, false));
 
       foreach (NotForMyPlayer controller in this.playerProfileObject.GetComponentsInChildren<NotForMyPlayer>(true))
