@@ -96,9 +96,9 @@ namespace Assets.Scripts.Billiards.Modules.PlayerProfile
 
         private void SetMaterial()
         {
-            foreach (Image i in images)
+            foreach (Image image in images)
             {
-                i.material = material;
+                image.material = material;
             }
         }
 
