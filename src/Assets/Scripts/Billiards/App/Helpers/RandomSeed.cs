@@ -26,19 +26,19 @@ namespace Assets.Scripts.Billiards.App.Helpers
             _seed = seed;
             _seedArray = new List<int>(new int[56]);
 
-            int num = MSEED - Math.Abs(seed);
-            _seedArray[55] = num;
+            int lastStored = MSEED - Math.Abs(seed);
+            _seedArray[55] = lastStored;
 
-            int num3 = 1;
+            int nextValue = 1;
             for (int i = 1; i < 55; i++)
             {
                 int index = (21 * i) % 55;
-                _seedArray[index] = num3;
-                num3 = num - num3;
-                if (num3 < 0)
-                    num3 += MBIG;
+                _seedArray[index] = nextValue;
+                nextValue = lastStored - nextValue;
+                if (nextValue < 0)
+                    nextValue += MBIG;
 
-                num = _seedArray[index];
+                lastStored = _seedArray[index];
             }
 
             for (int j = 1; j < 5; j++)
@@ -112,24 +112,24 @@ namespace Assets.Scripts.Billiards.App.Helpers
 
         private int internalSample()
         {
-            int num = _inext;
-            int num2 = _inextp;
+            int inext = _inext;
+            int inextp = _inextp;
 
-            if (++num >= 56)
-                num = 1;
+            if (++inext >= 56)
+                inext = 1;
 
-            if (++num2 >= 56)
-                num2 = 1;
+            if (++inextp >= 56)
+                inextp = 1;
 
-            int num3 = _seedArray[num] - _seedArray[num2];
-            if (num3 < 0)
-                num3 += MBIG;
+            int result = _seedArray[inext] - _seedArray[inextp];
+            if (result < 0)
+                result += MBIG;
 
-            _seedArray[num] = num3;
-            _inext = num;
-            _inextp = num2;
+            _seedArray[inext] = result;
+            _inext = inext;
+            _inextp = inextp;
 
-            return (num3);
+            return (result);
         }
 
         protected double sample()
