@@ -72,13 +72,13 @@ namespace Assets.Scripts.Billiards.App {
 		}
 
 		public void Play () {
-			float volumeRight = 1 - panStereo;
-			float volumeLeft = 1 + panStereo;
+			float volumeLeft = 1 - panStereo;
+			float volumeRight = 1 + panStereo;
 
-			volumeRight *= volume;
 			volumeLeft *= volume;
+			volumeRight *= volume;
 
-			streamId = AndroidNativeAudio.play (soundId, volumeRight, volumeLeft, 1, 0, 1f);
+			streamId = AndroidNativeAudio.play (soundId, volumeLeft, volumeRight, 1, 0, 1f);
 		}
 
 		public void Stop () {
