@@ -49,7 +49,7 @@ namespace Assets.Scripts.Billiards.App
             this.mapServerBindings();
             this.mapLoginBindings();
             this.mapBonusBindings();
-            this.mapScratchNotificationBindings();
+            this.mapNotificationAndFeedbackBindings();
             this.mapLobbyBindings();
             this.mapTableBindings();
             this.mapInjectedSingletons();
@@ -178,7 +178,7 @@ namespace Assets.Scripts.Billiards.App
             this.injectionBinder.GetInstance<CollectFacebookAwardBonusSignal>().AddListener(() => this.injectionBinder.GetInstance<BonusService>().ClaimMobileMigrationReward());
         }
 
-        private void mapScratchNotificationBindings()
+        private void mapNotificationAndFeedbackBindings()
         {
             this.injectionBinder.Bind<ILocalNotificationService>().To<LocalNotificationService>().ToSingleton();
             this.commandBinder.Bind<OpenFeedbackWindowSignal>().To<OpenFeedbackWindowCommand>();
