@@ -22,7 +22,7 @@ namespace Assets.Scripts.Billiards.App.ModalWindowsManager
 
         public void CreateModalWindow(Window windowType, DialogWindowElement header, DialogWindowElement content, DialogWindowElement footer, GameObject additionalContent = null)
         {
-            var panel = (Instantiate(ExpandPanelPrefab.gameObject));
+            var panel = Instantiate(ExpandPanelPrefab.gameObject);
 
             var headerElement = GetElementObject(header);
             var contentElement = GetElementObject(content);
