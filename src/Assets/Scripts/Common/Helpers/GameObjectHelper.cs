@@ -44,19 +44,17 @@ namespace Assets.Scripts.Common.Helpers
 
 		public static void ApplyToHierarchy<T>(this GameObject go, Action<T> action)
 		{
-            var transforms = go.GetComponentsInChildren<T>();
-			foreach (var tr in transforms)
+            var components = go.GetComponentsInChildren<T>();
+			foreach (var component in components)
 			{
-				action(tr);
+				action(component);
 			}
 		}
-
-		static Func<Transform, GameObject> rp;
 
         /// <summary> Instantiate prefab and inject subprefabs (see more in InjectAndSpawnSubPrefabs) </summary>
         public static GameObject InstantiateWithSubPrefabs(this GameObject prefab, IInjector injector)
         {
-            var go = MonoBehaviour.Instantiate(prefab) as GameObject;
+            var go = MonoBehaviour.Instantiate(prefab);
             InjectAndSpawnSubPrefabs(go, injector);
             return go;
         }
