@@ -18,8 +18,7 @@ namespace Assets.Scripts.Common.Helpers
             {
                 CheckRequestGuestID();
 
-                string guestId = PlayerPrefs.GetString("GuestID");
-                return guestId;
+                return PlayerPrefs.GetString("GuestID");
             }
         }
 
@@ -76,10 +75,9 @@ namespace Assets.Scripts.Common.Helpers
             }
             while (value >= limit);
 
-            int num = Math.Abs(minId + (int)(value % range));
-            string guest = "Guest" + num;
+            int id = Math.Abs(minId + (int)(value % range));
 
-            return guest;
+            return "Guest" + id;
         }
 	}
 }
