@@ -75,8 +75,7 @@ namespace Assets.Scripts.Common.Helpers
             {
                 CreateObject();
             }
-            GameObject ret = pooledObjects.Pop();
-            return ret;
+            return pooledObjects.Pop();
         }
 
         private GameObject CreateObject()
