@@ -8,8 +8,7 @@ namespace Assets.Scripts.Common.Helpers
         {
              float angle = Vector3.Angle(a, b);
              float sign = Mathf.Sign(Vector3.Dot(n, Vector3.Cross(a, b)));
-             float signed_angle = angle * sign;
-             return signed_angle;
+             return angle * sign;
         }
     }
 }
