@@ -27,19 +27,19 @@ namespace Assets.Scripts.Common.Helpers
             ChangeLanguageSignal.RemoveListener(onChangeLanguage);
         }
 
-        private void onChangeLanguage(string obj)
+        private void onChangeLanguage(string language)
         {
-            VocabularyService.Initialize(obj);
+            VocabularyService.Initialize(language);
         }
 
         public void Update()
         {
             if (Input.GetKeyUp(KeyCode.F6))
             {
-                var currentLanguage = availableLanguages.IndexOf(VocabularyService.CurrentLanguage);
-                if (availableLanguages.Count > currentLanguage + 1)
+                var currentIndex = availableLanguages.IndexOf(VocabularyService.CurrentLanguage);
+                if (availableLanguages.Count > currentIndex + 1)
                 {
-                    VocabularyService.Initialize(availableLanguages[currentLanguage + 1]);
+                    VocabularyService.Initialize(availableLanguages[currentIndex + 1]);
                 }
                 else
                 {
