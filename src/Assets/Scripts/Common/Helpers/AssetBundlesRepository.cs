@@ -45,10 +45,10 @@ namespace Assets.Scripts.Common.Helpers
         {
             foreach (var ab in assetBundles)
             {
-                var go = ab.LoadAsset<T>(name);
-                if (go != null)
+                var asset = ab.LoadAsset<T>(name);
+                if (asset != null)
                 {
-                    return go;
+                    return asset;
                 }
 
                 // This fallback loads every asset of type T in the bundle on each call that misses
