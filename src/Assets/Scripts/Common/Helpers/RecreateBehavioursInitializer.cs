@@ -14,8 +14,8 @@ namespace Assets.Scripts.Common.Helpers
             foreach (var monoBehaviour in behaviours)
             {
                 var bType = monoBehaviour.GetType();
-                var comp2 = spawnedObject.AddComponent(bType);
-                CopyTo(comp2, monoBehaviour);
+                var recreated = spawnedObject.AddComponent(bType);
+                CopyTo(recreated, monoBehaviour);
                 DestroyImmediate(monoBehaviour);
             }
         }
