@@ -17,7 +17,6 @@ namespace UnityEngine
         public Texture2D(int width, int height) { Resize(width, height); }
         void Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; }
         public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color; }
-        public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
         public void Apply() { }
         public void ReadPixels(Rect source, int destX, int destY)
         {
@@ -60,10 +59,7 @@ namespace UnityEngine
         T Get<T>(string key, T fallback) { return props.TryGetValue(key, out var v) ? (T)v : fallback; }
         public Color color { get { return Get("_Color", Color.white); } set { props["_Color"] = value; } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public void SetColor(string name, Color value) { props[name] = value; }
-        public Color GetColor(string name) { return Get(name, Color.white); }
         public void SetVector(string name, Vector4 value) { props[name] = value; }
-        public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
         public void SetTexture(string name, Texture value) { props[name] = value; }
         public Texture GetTexture(string name) { return Get<Texture>(name, null); }
         public void SetTextureOffset(string name, Vector2 value) { props[name + "_ST"] = value; }
@@ -156,14 +152,9 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
-        public float panStereo { get; set; }
         public bool bypassEffects { get; set; }
         public bool bypassListenerEffects { get; set; }
         public bool bypassReverbZones { get; set; }
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 
     public class Collider : Component { }
@@ -185,11 +176,7 @@ namespace UnityEngine
         public override Bounds bounds { get { return new Bounds(transform.TransformPoint(offset), Vector3.Scale(size, transform.lossyScale)); } }
     }
 
-    public struct RaycastHit2D
-    {
-        public Collider2D collider { get; set; }
-        public Vector2 point { get; set; }
-    }
+    public struct RaycastHit2D { }
 
     public static class Graphics
     {
