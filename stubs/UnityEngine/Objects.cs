@@ -29,7 +29,6 @@ namespace UnityEngine
         protected virtual Object CloneAsset() { var c = (Object)MemberwiseClone(); c.destroyed = false; return c; }
 
         public static Object Instantiate(Object original) { return Instantiate(original, null, false); }
-        public static Object Instantiate(Object original, Transform parent) { return Instantiate(original, parent, false); }
         public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
         {
             if (original is GameObject go) return Cloner.Clone(go, parent, instantiateInWorldSpace);
@@ -39,7 +38,6 @@ namespace UnityEngine
             return copy;
         }
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original, null, false); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent, false); }
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
 
         public static void Destroy(Object obj) { if (obj) obj.DestroyNow(); }
@@ -160,7 +158,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
@@ -203,7 +200,6 @@ namespace UnityEngine
             return null;
         }
         public void StopCoroutine(Coroutine routine) { routine?.Stop(); }
-        public void StopAllCoroutines() { Coroutine.StopAll(this); }
     }
 
     static class Life
