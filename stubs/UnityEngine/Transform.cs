@@ -82,7 +82,6 @@ namespace UnityEngine
             parentTr = p;
             p?.children.Add(this);
         }
-        public void SetAsFirstSibling() { if (parentTr != null) { parentTr.children.Remove(this); parentTr.children.Insert(0, this); } }
         public void SetAsLastSibling() { if (parentTr != null) { parentTr.children.Remove(this); parentTr.children.Add(this); } }
 
         public Transform Find(string n)
