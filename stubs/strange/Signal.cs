@@ -15,12 +15,6 @@ namespace strange.extensions.signal.impl
         protected void AddOnceListener(Delegate d) { if (d != null && !once.Contains(d)) once.Add(d); }
         protected void Remove(Delegate d) { listeners.Remove(d); once.Remove(d); }
 
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-            once.Clear();
-        }
-
         protected Delegate[] Take()
         {
             var all = listeners.Concat(once).ToArray();
@@ -70,7 +64,6 @@ namespace strange.extensions.signal.impl
     public class Signal<T, U> : BaseSignal
     {
         public void AddListener(Action<T, U> a) { Add(a); }
-        public void AddOnce(Action<T, U> a) { AddOnceListener(a); }
         public void RemoveListener(Action<T, U> a) { Remove(a); }
         public void Dispatch(T t, U u)
         {
@@ -82,24 +75,11 @@ namespace strange.extensions.signal.impl
     public class Signal<T, U, V> : BaseSignal
     {
         public void AddListener(Action<T, U, V> a) { Add(a); }
-        public void AddOnce(Action<T, U, V> a) { AddOnceListener(a); }
         public void RemoveListener(Action<T, U, V> a) { Remove(a); }
         public void Dispatch(T t, U u, V v)
         {
             foreach (Action<T, U, V> a in Take()) a(t, u, v);
             Done(t, u, v);
-        }
-    }
-
-    public class Signal<T, U, V, W> : BaseSignal
-    {
-        public void AddListener(Action<T, U, V, W> a) { Add(a); }
-        public void AddOnce(Action<T, U, V, W> a) { AddOnceListener(a); }
-        public void RemoveListener(Action<T, U, V, W> a) { Remove(a); }
-        public void Dispatch(T t, U u, V v, W w)
-        {
-            foreach (Action<T, U, V, W> a in Take()) a(t, u, v, w);
-            Done(t, u, v, w);
         }
     }
 }
