@@ -21,11 +21,6 @@ namespace strange.extensions.injector.api
         InjectionBinding GetBinding(Type key, object name = null);
         T GetInstance<T>();
         T GetInstance<T>(object name);
-        object GetInstance(Type key);
-        object GetInstance(Type key, object name);
-        void Unbind<T>();
-        void Unbind<T>(object name);
-        void Unbind(Type key, object name);
     }
 }
 
@@ -102,10 +97,6 @@ namespace strange.extensions.injector.impl
                 Created(o);
             return o;
         }
-
-        public void Unbind<T>() { Unbind(typeof(T), null); }
-        public void Unbind<T>(object name) { Unbind(typeof(T), name); }
-        public void Unbind(Type key, object name) { bindings.RemoveAll(b => b.key == key && Equals(b.name, name)); }
     }
 
     public class Injector : IInjector
