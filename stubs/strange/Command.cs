@@ -10,12 +10,10 @@ namespace strange.extensions.command.impl
     public class Command
     {
         public bool retain { get; private set; }
-        public bool failed { get; private set; }
 
         public virtual void Execute() { }
         public void Retain() { retain = true; }
         public void Release() { retain = false; }
-        public void Fail() { failed = true; }
     }
 
     public class CommandBinding
