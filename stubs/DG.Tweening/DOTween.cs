@@ -27,14 +27,6 @@ namespace DG.Tweening
             return list.Count;
         }
 
-        public static int KillAll(bool complete = false)
-        {
-            var list = tweens.ToList();
-            foreach (var t in list)
-                t.Kill(complete);
-            return list.Count;
-        }
-
         public static Sequence Sequence() { return Add(new Sequence()); }
     }
 
