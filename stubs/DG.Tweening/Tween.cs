@@ -128,7 +128,7 @@ namespace DG.Tweening
         }
 
         private readonly List<Item> items = new List<Item>();
-        private float lastEnd, lastAppend;
+        private float lastEnd;
         private int lastLoop = -1;
 
         private Sequence Add(float at, Tween t, TweenCallback cb)
@@ -144,8 +144,7 @@ namespace DG.Tweening
             return this;
         }
 
-        public Sequence Append(Tween t) { lastAppend = lastEnd; return Add(lastEnd, t, null); }
-        public Sequence Join(Tween t) { return Add(lastAppend, t, null); }
+        public Sequence Append(Tween t) { return Add(lastEnd, t, null); }
         public Sequence Insert(float at, Tween t) { return Add(at, t, null); }
         public Sequence AppendCallback(TweenCallback cb) { return Add(lastEnd, null, cb); }
         public Sequence AppendInterval(float interval) { lastEnd += interval; duration = Math.Max(duration, lastEnd); return this; }
@@ -155,7 +154,6 @@ namespace DG.Tweening
             foreach (var i in items)
                 i.at += interval;
             lastEnd += interval;
-            lastAppend += interval;
             duration += interval;
             return this;
         }
