@@ -12,7 +12,7 @@ namespace Assets.Scripts.Billiards.Modules.Table.Cue {
 
 		void show ();
 
-		void calculateAimPosition (GhostBallView ghostBallView, RaycastHit2D obj);
+		void calculateAimPosition (GhostBallView ghostBallView, RaycastHit2D hit);
 	}
 
 }
