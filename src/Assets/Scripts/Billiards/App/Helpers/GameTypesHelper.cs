@@ -5,8 +5,6 @@ namespace Assets.Scripts.Billiards.App.Helpers
 {
     static class GameTypesHelper
     {
-        static Dictionary<string, int> im;
-        
         public static string GetTypeString(this GameTypes type)
         {
             switch (type)
