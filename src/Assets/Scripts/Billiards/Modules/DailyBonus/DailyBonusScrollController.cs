@@ -75,13 +75,7 @@ namespace Assets.Scripts.Billiards.Modules.DailyBonus
 
 			if (ticketsBounds != null && !IsCameraInBounds ())
 			{
-				if (camera.transform.position.x < ticketsBounds.bounds.min.x)
-				{
-					x = camera.transform.position.x - RubberDelta (movingDelta.x, camera.orthographicSize * camera.aspect * 2);
-				} else
-				{
-					x = camera.transform.position.x - RubberDelta (movingDelta.x, camera.orthographicSize * camera.aspect * 2);
-				}
+				x = camera.transform.position.x - RubberDelta (movingDelta.x, camera.orthographicSize * camera.aspect * 2);
 				camera.transform.position = new Vector3 (x, camera.transform.position.y, camera.transform.position.z);
 			}
 
